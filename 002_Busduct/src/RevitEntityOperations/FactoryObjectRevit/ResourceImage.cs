@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Media.Imaging;
+
+namespace DorvaLia
+{
+    public static class ResourceImage
+    {
+        public static BitmapImage GetIcon(string name)
+        {
+            System.IO.Stream Stream = ResourceAssembly.GetAssembly()
+                .GetManifestResourceStream(ResourceAssembly.GetNamespace() + "Images.Icons." + name);
+            BitmapImage image = new BitmapImage();
+            image.BeginInit();
+            image.StreamSource = Stream;
+            image.EndInit();
+            return image;
+        }
+    }
+}

@@ -1,10 +1,7 @@
 using Autodesk.Revit.UI;
 using System.Diagnostics.Eventing.Reader;
-using DorvaLia.Busduct.Ducts;
-using DorvaLia.Busduct.Extension;
 using DorvaLia.Busduct.Updaters.Busduct;
 using DorvaLia.CableTrays.Helpers;
-using DorvaLia.RevitEntityOperations.FactoryObjectRevit;
 using Autodesk.Revit.DB;
 using DorvaLia.Busduct.Updaters.FamilyInstance;
 

@@ -1,7 +1,6 @@
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
-using DorvaLia.Busduct.Ducts;
 using DorvaLia.Busduct.Updaters.Busduct;
 using DorvaLia.Busduct.Updaters.FamilyInstance;
 
@@ -87,7 +86,7 @@ namespace DorvaLia
             {
                 Label = "Транспозиция\nнулевого проводника",
                 Panel = panelBd,
-                CommandNamespacePath = "DorvaLia.Busduct.Commands.BusductZeroConductorTranspositionCommand",
+                CommandNamespacePath = "DorvaLia.Busduct.Commands.UpdateBusductCommand",
                 IconImageName = "btn_create_ct_32x32.png",
                 TooltipImageName = "tooltip_no_320x320.png"
             };

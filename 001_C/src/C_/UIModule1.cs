@@ -20,6 +20,7 @@ using Autodesk.Revit.UI.Plumbing;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using Autodesk.Revit.DB.Mechanical;
 using Autodesk.Revit.DB.Fabrication;
+namespace Autodesk.Revit.UI;
 
 internal partial class Module1
 {

@@ -2,10 +2,11 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Mechanical;
 using System;
 using System.Windows;
-using Enum = DorvaLia.Busduct.Enum.RotationType;
 
 namespace DorvaLia.Busduct.Utilities
 {
+    using Enum = DorvaLia.Busduct.Enum.RotationType;
+
     /// <summary>
     /// Утилиты для работы с типом поворота
     /// </summary>

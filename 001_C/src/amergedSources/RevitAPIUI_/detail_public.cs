@@ -1,4 +1,5 @@
 using System;
+namespace Autodesk.Revit.UI;
 
 internal partial class Module1
 {

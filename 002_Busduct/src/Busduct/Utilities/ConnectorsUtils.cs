@@ -46,7 +46,7 @@ namespace DorvaLia.Busduct.Utilities
         /// Метод получения соединенных элементов
         /// </summary>
         /// <param name="family">Элемент family</param>
-        public static IEnumerable<Element> GetConnectedDuctsToElbow(Element family)
+        public static IEnumerable<Element> GetConnectedDuctsToElbow(this Element family)
         {
             var connectedElements = new List<Element>();
 

@@ -14,6 +14,10 @@ namespace DorvaLia
     [Transaction(TransactionMode.Manual)]
     public class CreatePartition : IExternalCommand
     {
+        protected virtual string FamilyName => CableTrayResources.CableTrayPartitionName;
+        protected virtual string SizeParameterName => CableTrayResources.CableTrayParamPartHeight;
+        protected virtual BuiltInParameter SizeBuiltInParameter => BuiltInParameter.RBS_CURVE_HEIGHT_PARAM;
+        protected virtual string FlagParameterName => "SYNONIX_Перегородка";
 
         public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
         {
@@ -34,7 +38,7 @@ namespace DorvaLia
             FilteredElementCollector familyCollector = new FilteredElementCollector(doc)
                 .OfClass(typeof(Family));
 
-            Family partitionFamily = familyCollector.FirstOrDefault(e => e.Name.Equals(CableTrayResources.CableTrayPartitionName)) as Family;
+            Family partitionFamily = familyCollector.FirstOrDefault(e => e.Name.Equals(FamilyName)) as Family;
             FamilySymbol partitionType = null;
             Element fittingElement = null;
 
@@ -46,7 +50,7 @@ namespace DorvaLia
                 string versionRevit = app.VersionNumber;
                 Revit_Settings.Version_Revit = versionRevit;
                 string roamingFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create);
-                string file_family = $@"{roamingFolderPath}\Autodesk\Revit\Addins\Common\CableTray\tmplt\familys\{CableTrayResources.CableTrayPartitionName}.rfa";
+                string file_family = $@"{roamingFolderPath}\Autodesk\Revit\Addins\Common\CableTray\tmplt\familys\{FamilyName}.rfa";
                 // Проверка наличия файла по указанному пути
                 if (!System.IO.File.Exists(file_family))
                 {
@@ -61,7 +65,7 @@ namespace DorvaLia
                     t.Commit();
                 }
 
-                partitionFamily = familyCollector.FirstOrDefault(e => e.Name.Equals(CableTrayResources.CableTrayPartitionName)) as Family;
+                partitionFamily = familyCollector.FirstOrDefault(e => e.Name.Equals(FamilyName)) as Family;
             }
 
             foreach (Reference pickedRef in pickedRefs)
@@ -75,7 +79,7 @@ namespace DorvaLia
                     if (pickedElement.Name.Contains("SYNONIX_"))
                     {
                         type = elementName.Split(new char[] { '_' })[5];
-                        typeHeight = pickedElement.get_Parameter(BuiltInParameter.RBS_CURVE_HEIGHT_PARAM).AsDouble();
+                        typeHeight = pickedElement.get_Parameter(SizeBuiltInParameter).AsDouble();
                         start = (pickedElement.Location as LocationCurve).Curve.GetEndPoint(0);
                         end = (pickedElement.Location as LocationCurve).Curve.GetEndPoint(1);
 
@@ -123,7 +127,7 @@ namespace DorvaLia
 
                                 point0.Position = start;
                                 point1.Position = end;
-                                fi.LookupParameter(CableTrayResources.CableTrayParamPartHeight).Set(typeHeight);
+                                fi.LookupParameter(SizeParameterName).Set(typeHeight);
                                 (fi.Location as LocationPoint).Rotate(Line.CreateBound(point0.Position, point1.Position), -Math.PI / 2);
 
                             }
@@ -131,9 +135,9 @@ namespace DorvaLia
                             {
                                 point0.Position = start;
                                 point1.Position = end;
-                                fi.LookupParameter(CableTrayResources.CableTrayParamPartHeight).Set(typeHeight);
+                                fi.LookupParameter(SizeParameterName).Set(typeHeight);
                             }
-                            pickedElement.LookupParameter("SYNONIX_Перегородка").Set(1);
+                            pickedElement.LookupParameter(FlagParameterName).Set(1);
 
                             tx.Commit();
                         }
@@ -145,7 +149,7 @@ namespace DorvaLia
                     using (Transaction ts = new Transaction(doc))
                     {
                         ts.Start("add param 1 fitting");
-                        instance.LookupParameter("SYNONIX_Перегородка").Set(1);
+                        instance.LookupParameter(FlagParameterName).Set(1);
                         ts.Commit();
                     }
                 }

@@ -69,6 +69,12 @@ namespace DorvaLia.Busduct.ViewModels
                 "3L+N+PE"
             };
 
+            Lengths = new List<string>
+            {
+                "3 м",
+                "4 м"
+            };
+
             SidesWire = new List<string>
             {
                 "Слева",
@@ -78,6 +84,7 @@ namespace DorvaLia.Busduct.ViewModels
             SelectedHeight = "0";
             SelectedLevel = Levels.FirstOrDefault();
             SelectedAmper = Ampers.FirstOrDefault();
+            SelectedLength = Lengths.FirstOrDefault();
             SelectedMaterial = MaterialsCorpus.FirstOrDefault();
             SelectedCountWire = CountWires.FirstOrDefault();
             SelectedTypeSection = TypeSections.FirstOrDefault();

@@ -1,0 +1,691 @@
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Fabrication;
+using Autodesk.Revit.Proxy.DB;
+using Autodesk.Revit.Proxy.DB.Fabrication;
+using Autodesk.Revit.Proxy.UI;
+using Autodesk.Revit.Proxy.UI.Mechanical;
+using Autodesk.Revit.Proxy.UI.Plumbing;
+using Autodesk.Revit.UI.Mechanical;
+using Autodesk.Revit.UI.Plumbing;
+
+namespace Autodesk.Revit.UI;
+
+internal static partial class Module1
+{
+    internal struct _api_publictype_tag_commontype { }
+    internal struct _api_publictype_tag_ilist { }
+    internal struct _api_publictype_tag_iset { }
+    internal struct _api_publictype_tag_icollection { }
+    internal struct _api_publictype_tag_idictionary { }
+    internal struct _api_publictype_tag_enum { }
+    internal struct _api_publictype_tag_implicit { }
+    internal struct _api_publictype_tag_interface { }
+
+    static TPublic publicFromProxy<TPublic>(object pProxyObj) where TPublic : class
+    {
+        TPublic pPublicObj = null;
+        if (pProxyObj != null)
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as TPublic;
+            }
+        }
+        return pPublicObj;
+    }
+
+    internal static void mvu(Autodesk.Revit.Proxy.UI.TextEditorOptionsProxy pProxyObj, ref Autodesk.Revit.UI.TextEditorOptions pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.TextEditorOptions;
+            }
+        }
+    }
+
+    internal static void mvv(Autodesk.Revit.Proxy.ApplicationServices.ApplicationProxy pProxyObj, ref Autodesk.Revit.ApplicationServices.Application pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.ApplicationServices.Application;
+            }
+        }
+    }
+
+    internal static void mvw(Autodesk.Revit.Proxy.UI.UIDocumentProxy pProxyObj, ref Autodesk.Revit.UI.UIDocument pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.UIDocument;
+            }
+        }
+    }
+
+    internal static void mvz(Autodesk.Revit.Proxy.UI.Events.ViewActivatingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.ViewActivatingEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.ViewActivatingEventArgs;
+            }
+        }
+    }
+
+    internal static void mwb(Autodesk.Revit.Proxy.UI.Events.ViewActivatedEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.ViewActivatedEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.ViewActivatedEventArgs;
+            }
+        }
+    }
+
+    internal static void mwc(Autodesk.Revit.Proxy.UI.Events.DialogBoxShowingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.DialogBoxShowingEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.DialogBoxShowingEventArgs;
+            }
+        }
+    }
+
+    internal static void mwd(Autodesk.Revit.Proxy.UI.Events.FormulaEditingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.FormulaEditingEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.FormulaEditingEventArgs;
+            }
+        }
+    }
+
+    internal static void mwe(Autodesk.Revit.Proxy.UI.Events.IdlingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.IdlingEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.IdlingEventArgs;
+            }
+        }
+    }
+
+    internal static void mwf(Autodesk.Revit.Proxy.UI.Events.ApplicationClosingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.ApplicationClosingEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.ApplicationClosingEventArgs;
+            }
+        }
+    }
+
+    internal static void mwg(Autodesk.Revit.Proxy.UI.Events.DisplayingOptionsDialogEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.DisplayingOptionsDialogEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.DisplayingOptionsDialogEventArgs;
+            }
+        }
+    }
+
+    internal static void mwh(Autodesk.Revit.Proxy.UI.Events.DockableFrameVisibilityChangedEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.DockableFrameVisibilityChangedEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.DockableFrameVisibilityChangedEventArgs;
+            }
+        }
+    }
+
+    internal static void mwi(Autodesk.Revit.Proxy.UI.Events.DockableFrameFocusChangedEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.DockableFrameFocusChangedEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.DockableFrameFocusChangedEventArgs;
+            }
+        }
+    }
+
+    internal static void mwj(Autodesk.Revit.Proxy.UI.Events.FabricationPartBrowserChangedEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.FabricationPartBrowserChangedEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.FabricationPartBrowserChangedEventArgs;
+            }
+        }
+    }
+
+    internal static void mwk(Autodesk.Revit.Proxy.UI.Events.TransferringProjectStandardsEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.TransferringProjectStandardsEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.TransferringProjectStandardsEventArgs;
+            }
+        }
+    }
+
+    internal static void mwl(Autodesk.Revit.Proxy.UI.Events.TransferredProjectStandardsEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.TransferredProjectStandardsEventArgs pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.TransferredProjectStandardsEventArgs;
+            }
+        }
+    }
+
+    internal static void mws(Autodesk.Revit.Proxy.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataItemProxy pProxyObj, ref Autodesk.Revit.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataItem pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataItem;
+            }
+        }
+    }
+
+    internal static void mwt(Autodesk.Revit.Proxy.DB.Fabrication.FabricationPartSizeMapProxy pProxyObj, ref Autodesk.Revit.DB.Fabrication.FabricationPartSizeMap pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.Fabrication.FabricationPartSizeMap;
+            }
+        }
+    }
+
+    internal static void mwv(Autodesk.Revit.Proxy.DB.ExternalResourceLoadDataProxy pProxyObj, ref Autodesk.Revit.DB.ExternalResourceLoadData pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.ExternalResourceLoadData;
+            }
+        }
+    }
+
+    internal static void mvf(Autodesk.Revit.Proxy.UI.SiteLinkerUIDataProxy pProxyObj, ref Autodesk.Revit.UI.SiteLinkerUIData pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.SiteLinkerUIData;
+            }
+        }
+    }
+
+    internal static void mvh(Autodesk.Revit.Proxy.UI.SnappingServiceDataProxy pProxyObj, ref Autodesk.Revit.UI.SnappingServiceData pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.SnappingServiceData;
+            }
+        }
+    }
+
+    internal static void mvi(Autodesk.Revit.Proxy.DB.Plumbing.PipeFittingAndAccessoryDataProxy pProxyObj, ref Autodesk.Revit.DB.Plumbing.PipeFittingAndAccessoryData pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.Plumbing.PipeFittingAndAccessoryData;
+            }
+        }
+    }
+
+    internal static void mvl(Autodesk.Revit.Proxy.UI.SelectionUIOptionsProxy pProxyObj, ref Autodesk.Revit.UI.SelectionUIOptions pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.SelectionUIOptions;
+            }
+        }
+    }
+
+    internal static void mvn(Autodesk.Revit.Proxy.DB.XYZProxy pProxyObj, ref Autodesk.Revit.DB.XYZ pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.XYZ;
+            }
+        }
+    }
+
+    internal static void mvo(Autodesk.Revit.Proxy.DB.PlaneProxy pProxyObj, ref Autodesk.Revit.DB.Plane pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.Plane;
+            }
+        }
+    }
+
+    internal static void mvq(Autodesk.Revit.Proxy.DB.OutlineProxy pProxyObj, ref Autodesk.Revit.DB.Outline pPublicObj)
+    {
+        if (pProxyObj == null)
+        {
+            pPublicObj = null;
+        }
+        else
+        {
+            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
+            if (publicAPICreator != null)
+            {
+                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.Outline;
+            }
+        }
+    }
+
+    internal static void mtr(IList<DuctFittingAndAccessoryPressureDropUIDataItemProxy> proxyList, ref IList<DuctFittingAndAccessoryPressureDropUIDataItem> publicList, _api_publictype_tag_ilist __unnamed002)
+    {
+        if (proxyList == null)
+        {
+            publicList = null;
+        }
+        else
+        {
+            publicList = new List<DuctFittingAndAccessoryPressureDropUIDataItem>(proxyList.Count);
+            foreach (DuctFittingAndAccessoryPressureDropUIDataItemProxy proxyObj in proxyList)
+            {
+                publicList.Add(publicFromProxy<DuctFittingAndAccessoryPressureDropUIDataItem>(proxyObj));
+            }
+        }
+    }
+
+    internal static void mua(IList<PipeFittingAndAccessoryPressureDropUIDataItemProxy> proxyList, ref IList<PipeFittingAndAccessoryPressureDropUIDataItem> publicList, _api_publictype_tag_ilist __unnamed002)
+    {
+        if (proxyList == null)
+        {
+            publicList = null;
+        }
+        else
+        {
+            publicList = new List<PipeFittingAndAccessoryPressureDropUIDataItem>(proxyList.Count);
+            foreach (PipeFittingAndAccessoryPressureDropUIDataItemProxy proxyObj in proxyList)
+            {
+                publicList.Add(publicFromProxy<PipeFittingAndAccessoryPressureDropUIDataItem>(proxyObj));
+            }
+        }
+    }
+
+    internal static void mud(IList<RevitFileInfoProxy> proxyList, ref IList<RevitFileInfo> publicList, _api_publictype_tag_ilist __unnamed002)
+    {
+        if (proxyList == null)
+        {
+            publicList = null;
+        }
+        else
+        {
+            publicList = new List<RevitFileInfo>(proxyList.Count);
+            foreach (RevitFileInfoProxy proxyObj in proxyList)
+            {
+                publicList.Add(publicFromProxy<RevitFileInfo>(proxyObj));
+            }
+        }
+    }
+
+    internal static void mrq(IList<XYZProxy> proxyList, ref IList<XYZ> publicList, _api_publictype_tag_ilist __unnamed002)
+    {
+        if (proxyList == null)
+        {
+            publicList = null;
+        }
+        else
+        {
+            publicList = new List<XYZ>(proxyList.Count);
+            foreach (XYZProxy proxyObj in proxyList)
+            {
+                publicList.Add(publicFromProxy<XYZ>(proxyObj));
+            }
+        }
+    }
+
+    internal static void mtz(IList<ExternalResourceLoadDataProxy> proxyList, ref IList<ExternalResourceLoadData> publicList, _api_publictype_tag_ilist __unnamed002)
+    {
+        if (proxyList == null)
+        {
+            publicList = null;
+        }
+        else
+        {
+            publicList = new List<ExternalResourceLoadData>(proxyList.Count);
+            foreach (ExternalResourceLoadDataProxy proxyObj in proxyList)
+            {
+                publicList.Add(publicFromProxy<ExternalResourceLoadData>(proxyObj));
+            }
+        }
+    }
+
+    internal static void mtx(IList<ExternalResourceLoadData> publicList, ref IList<ExternalResourceLoadDataProxy> proxyList, _api_publictype_tag_ilist __unnamed002)
+    {
+        if (publicList == null)
+        {
+            proxyList = null;
+        }
+        else
+        {
+            proxyList = new List<ExternalResourceLoadDataProxy>(publicList.Count);
+            foreach (ExternalResourceLoadData publicObj in publicList)
+            {
+                proxyList.Add(publicObj == null ? null : publicObj.getProxy());
+            }
+        }
+    }
+
+    internal static void lcv(ICollection<ElementId> publicCollection, ref ICollection<ElementIdProxy> proxyCollection, _api_publictype_tag_icollection __unnamed002)
+    {
+        if (publicCollection == null)
+        {
+            proxyCollection = null;
+        }
+        else
+        {
+            proxyCollection = new List<ElementIdProxy>(publicCollection.Count);
+            foreach (ElementId publicObj in publicCollection)
+            {
+                proxyCollection.Add(publicObj == null ? null : publicObj.getProxy());
+            }
+        }
+    }
+
+    internal static void mpg(IList<string> proxyList, ref IList<string> publicList, _api_publictype_tag_ilist __unnamed002)
+    {
+        if (proxyList == null)
+        {
+            publicList = null;
+        }
+        else
+        {
+            publicList = new List<string>(proxyList);
+        }
+    }
+
+    internal static void mpl(ISet<int> proxySet, ref ISet<int> publicSet, _api_publictype_tag_iset __unnamed002)
+    {
+        if (proxySet == null)
+        {
+            publicSet = null;
+        }
+        else
+        {
+            publicSet = new HashSet<int>(proxySet);
+        }
+    }
+
+    internal static void jcr(ISet<ElementIdProxy> proxySet, ref ISet<ElementId> publicSet, _api_publictype_tag_iset __unnamed002)
+    {
+        if (proxySet == null)
+        {
+            publicSet = null;
+        }
+        else
+        {
+            publicSet = new HashSet<ElementId>();
+            foreach (ElementIdProxy proxyObj in proxySet)
+            {
+                publicSet.Add(publicFromProxy<ElementId>(proxyObj));
+            }
+        }
+    }
+
+    internal static void mtw(ISet<FabricationPartSizeMapProxy> proxySet, ref ISet<FabricationPartSizeMap> publicSet, _api_publictype_tag_iset __unnamed002)
+    {
+        if (proxySet == null)
+        {
+            publicSet = null;
+        }
+        else
+        {
+            publicSet = new HashSet<FabricationPartSizeMap>();
+            foreach (FabricationPartSizeMapProxy proxyObj in proxySet)
+            {
+                publicSet.Add(publicFromProxy<FabricationPartSizeMap>(proxyObj));
+            }
+        }
+    }
+
+    internal static void mtv(ISet<ConnectorProfileTypeProxy> proxySet, ref ISet<ConnectorProfileType> publicSet, _api_publictype_tag_iset __unnamed002)
+    {
+        if (proxySet == null)
+        {
+            publicSet = null;
+        }
+        else
+        {
+            publicSet = new HashSet<ConnectorProfileType>();
+            foreach (ConnectorProfileTypeProxy proxyObj in proxySet)
+            {
+                publicSet.Add((ConnectorProfileType)proxyObj);
+            }
+        }
+    }
+
+    internal static void mts(IDictionary<ElementIdProxy, int> proxyDictionary, ref IDictionary<ElementId, int> publicDictionary, _api_publictype_tag_idictionary __unnamed002)
+    {
+        if (proxyDictionary == null)
+        {
+            publicDictionary = null;
+        }
+        else
+        {
+            publicDictionary = new Dictionary<ElementId, int>(proxyDictionary.Count);
+            foreach (KeyValuePair<ElementIdProxy, int> pair in proxyDictionary)
+            {
+                publicDictionary.Add(publicFromProxy<ElementId>(pair.Key), pair.Value);
+            }
+        }
+    }
+
+    internal static void mtt(IDictionary<ElementIdProxy, ISet<ElementIdProxy>> proxyDictionary, ref IDictionary<ElementId, ISet<ElementId>> publicDictionary, _api_publictype_tag_idictionary __unnamed002)
+    {
+        if (proxyDictionary == null)
+        {
+            publicDictionary = null;
+        }
+        else
+        {
+            publicDictionary = new Dictionary<ElementId, ISet<ElementId>>(proxyDictionary.Count);
+            foreach (KeyValuePair<ElementIdProxy, ISet<ElementIdProxy>> pair in proxyDictionary)
+            {
+                ISet<ElementId> publicValue = null;
+                jcr(pair.Value, ref publicValue, default(_api_publictype_tag_iset));
+                publicDictionary.Add(publicFromProxy<ElementId>(pair.Key), publicValue);
+            }
+        }
+    }
+
+    internal static void mtu(IDictionary<FabricationPartSizeMapProxy, ISet<FabricationPartSizeMapProxy>> proxyDictionary, ref IDictionary<FabricationPartSizeMap, ISet<FabricationPartSizeMap>> publicDictionary, _api_publictype_tag_idictionary __unnamed002)
+    {
+        if (proxyDictionary == null)
+        {
+            publicDictionary = null;
+        }
+        else
+        {
+            publicDictionary = new Dictionary<FabricationPartSizeMap, ISet<FabricationPartSizeMap>>(proxyDictionary.Count);
+            foreach (KeyValuePair<FabricationPartSizeMapProxy, ISet<FabricationPartSizeMapProxy>> pair in proxyDictionary)
+            {
+                ISet<FabricationPartSizeMap> publicValue = null;
+                mtw(pair.Value, ref publicValue, default(_api_publictype_tag_iset));
+                publicDictionary.Add(publicFromProxy<FabricationPartSizeMap>(pair.Key), publicValue);
+            }
+        }
+    }
+
+    internal static void mue(IDictionary<string, LinkLoadResult> publicDictionary, ref IDictionary<string, LinkLoadResultProxy> proxyDictionary, _api_publictype_tag_idictionary __unnamed002)
+    {
+        if (publicDictionary == null)
+        {
+            proxyDictionary = null;
+        }
+        else
+        {
+            proxyDictionary = new Dictionary<string, LinkLoadResultProxy>(publicDictionary.Count);
+            foreach (KeyValuePair<string, LinkLoadResult> pair in publicDictionary)
+            {
+                LinkLoadResult publicValue = pair.Value;
+                proxyDictionary.Add(pair.Key, publicValue == null ? null : publicValue.getProxy());
+            }
+        }
+    }
+}

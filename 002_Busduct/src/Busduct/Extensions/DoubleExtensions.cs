@@ -1,0 +1,15 @@
+using System;
+
+namespace DorvaLia.Busduct.Extensions
+{
+    public static class DoubleExtensions
+    {
+        /// <summary>
+        /// Перевод футов в миллиметры с округлением
+        /// </summary>
+        public static double RoundToMeters(this double feet, int digits = 0)
+        {
+            return Math.Round(feet * 304.8, digits);
+        }
+    }
+}

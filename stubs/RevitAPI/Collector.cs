@@ -1,0 +1,78 @@
+// Заглушка Revit API (stand-in for Revit, not Revit's code): element filters and the filtered element collector.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.Revit.DB
+{
+    public abstract partial class ElementFilter
+    {
+        internal ElementFilter() { }
+        internal abstract bool Passes(Element element);
+        public bool PassesFilter(Element element) => Passes(element);
+        public bool PassesFilter(Document document, ElementId id) => document.GetElement(id) is Element e && Passes(e);
+    }
+
+    // Passes elements of the class or of a class derived from it.
+    public partial class ElementClassFilter : ElementFilter
+    {
+        readonly Type _type;
+        readonly bool _inverted;
+        public ElementClassFilter(Type type) : this(type, false) { }
+        public ElementClassFilter(Type type, bool inverted) { _type = type; _inverted = inverted; }
+        internal override bool Passes(Element element) => _type.IsInstanceOfType(element) != _inverted;
+    }
+
+    // Passes elements whose bounding box meets the outline.
+    public partial class BoundingBoxIntersectsFilter : ElementFilter
+    {
+        readonly Outline _outline;
+        readonly bool _inverted;
+        readonly double _tolerance;
+        public BoundingBoxIntersectsFilter(Outline outline) : this(outline, 0, false) { }
+        public BoundingBoxIntersectsFilter(Outline outline, bool inverted) : this(outline, 0, inverted) { }
+        public BoundingBoxIntersectsFilter(Outline outline, double tolerance) : this(outline, tolerance, false) { }
+        public BoundingBoxIntersectsFilter(Outline outline, double tolerance, bool inverted) { _outline = outline; _tolerance = tolerance; _inverted = inverted; }
+        internal override bool Passes(Element element)
+        {
+            var box = element.get_BoundingBox(null);
+            if (box == null) return false;
+            return new Outline(box.Min, box.Max).Intersects(_outline, _tolerance + XYZ.Tolerance) != _inverted;
+        }
+    }
+
+    // Filters are kept and applied each time the collector is enumerated, to the document as it is then.
+    public partial class FilteredElementCollector : IEnumerable<Element>
+    {
+        readonly Document _doc;
+        readonly HashSet<long> _ids;
+        readonly List<Func<Element, bool>> _filters = new List<Func<Element, bool>>();
+
+        public FilteredElementCollector(Document document) { _doc = document; }
+        public FilteredElementCollector(Document document, ICollection<ElementId> elementIds)
+        {
+            _doc = document; _ids = new HashSet<long>(elementIds.Select(id => id.Value));
+        }
+
+        FilteredElementCollector Add(Func<Element, bool> f) { _filters.Add(f); return this; }
+        public FilteredElementCollector OfClass(Type type) => Add(type.IsInstanceOfType);
+        public FilteredElementCollector OfCategory(BuiltInCategory category) => Add(e => e.CategoryKind == category);
+        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Add(e => (int)e.CategoryKind == categoryId.IntegerValue);
+        public FilteredElementCollector WhereElementIsElementType() => Add(e => e is ElementType);
+        public FilteredElementCollector WhereElementIsNotElementType() => Add(e => !(e is ElementType));
+        public FilteredElementCollector WherePasses(ElementFilter filter) => Add(filter.Passes);
+        public FilteredElementCollector Excluding(ICollection<ElementId> idsToExclude) => Add(e => !idsToExclude.Contains(e.Id));
+
+        IEnumerable<Element> Evaluate() =>
+            _doc.Elements.Values.Where(e => (_ids == null || _ids.Contains(e.Id.Value)) && _filters.All(f => f(e))).ToList();
+
+        public IList<Element> ToElements() => Evaluate().ToList();
+        public ICollection<ElementId> ToElementIds() => Evaluate().Select(e => e.Id).ToList();
+        public Element FirstElement() => Evaluate().FirstOrDefault();
+        public ElementId FirstElementId() => Evaluate().FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
+        public int GetElementCount() => Evaluate().Count();
+        public IEnumerator<Element> GetEnumerator() => Evaluate().GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}

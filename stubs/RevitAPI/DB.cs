@@ -1,0 +1,533 @@
+// Заглушка Revit API (stand-in for Revit, not Revit's code): element ids, elements, the document and its simple elements.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace Autodesk.Revit.DB
+{
+    public partial class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    {
+        public ElementId(int id) { Value = id; }
+        public ElementId(long id) { Value = id; }
+        public ElementId(BuiltInCategory category) { Value = (int)category; }
+        public ElementId(BuiltInParameter parameter) { Value = (int)parameter; }
+        public static ElementId InvalidElementId => new ElementId(-1);
+        public long Value { get; }
+        public int IntegerValue => (int)Value;
+        public bool Equals(ElementId other) => !(other is null) && other.Value == Value;
+        public override bool Equals(object obj) => Equals(obj as ElementId);
+        public override int GetHashCode() => Value.GetHashCode();
+        public int CompareTo(ElementId other) => Value.CompareTo(other.Value);
+        public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);
+        public static bool operator !=(ElementId a, ElementId b) => !(a == b);
+        public static bool operator <(ElementId a, ElementId b) => a.Value < b.Value;
+        public static bool operator >(ElementId a, ElementId b) => a.Value > b.Value;
+        public override string ToString() => Value.ToString();
+        internal bool IsValid => Value != -1;
+    }
+
+    public enum BuiltInCategory
+    {
+        INVALID = -1,
+        OST_DuctCurves = -2100001,
+        OST_DuctFitting = -2100002,
+        OST_DuctTerminal = -2100003,
+        OST_DuctAccessory = -2100004,
+        OST_DuctSystem = -2100005,
+        OST_MechanicalEquipment = -2100006,
+        OST_CableTray = -2100007,
+        OST_CableTrayFitting = -2100008,
+        OST_PipeCurves = -2100009,
+        OST_Levels = -2100010,
+        OST_Materials = -2100011,
+        OST_Views = -2100012,
+        OST_Schedules = -2100013,
+        OST_Walls = -2100014,
+        OST_GenericModel = -2100015,
+        OST_AdaptivePoints = -2100016,
+        OST_ConnectorElem = -2100017,
+        OST_Segments = -2100018,
+    }
+
+    public partial class Category
+    {
+        internal Category(BuiltInCategory category)
+        {
+            BuiltInCategory = category; Id = new ElementId(category);
+            Name = category.ToString().StartsWith("OST_") ? category.ToString().Substring(4) : category.ToString();
+        }
+        public ElementId Id { get; }
+        public string Name { get; }
+        public BuiltInCategory BuiltInCategory { get; }
+    }
+
+    public partial class Categories : IEnumerable
+    {
+        readonly Dictionary<BuiltInCategory, Category> _items = new Dictionary<BuiltInCategory, Category>();
+        public Category get_Item(BuiltInCategory category)
+        {
+            if (category == BuiltInCategory.INVALID) return null;
+            if (!_items.TryGetValue(category, out var c)) _items[category] = c = new Category(category);
+            return c;
+        }
+        public int Size => Enum.GetValues(typeof(BuiltInCategory)).Length - 1;
+        public IEnumerator GetEnumerator() =>
+            Enum.GetValues(typeof(BuiltInCategory)).Cast<BuiltInCategory>().Where(c => c != BuiltInCategory.INVALID).Select(get_Item).GetEnumerator();
+    }
+
+    public partial class Settings
+    {
+        public Categories Categories { get; } = new Categories();
+    }
+
+    public partial class Reference
+    {
+        internal readonly int FaceIndex = -1;
+        public Reference(Element element) { ElementId = element.Id; }
+        internal Reference(Element element, int faceIndex) { ElementId = element.Id; FaceIndex = faceIndex; }
+        public ElementId ElementId { get; }
+    }
+
+    public partial class ElementSet : IEnumerable
+    {
+        readonly List<Element> _items = new List<Element>();
+        public bool Insert(Element e) { if (_items.Contains(e)) return false; _items.Add(e); return true; }
+        public bool Erase(Element e) => _items.Remove(e);
+        public bool Contains(Element e) => _items.Contains(e);
+        public void Clear() => _items.Clear();
+        public int Size => _items.Count;
+        public bool IsEmpty => _items.Count == 0;
+        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+    }
+
+    public partial class CategorySet : IEnumerable
+    {
+        readonly List<Category> _items = new List<Category>();
+        public bool Insert(Category c) { if (c == null || _items.Contains(c)) return false; _items.Add(c); return true; }
+        public bool Erase(Category c) => _items.Remove(c);
+        public bool Contains(Category c) => _items.Contains(c);
+        public int Size => _items.Count;
+        public bool IsEmpty => _items.Count == 0;
+        public IEnumerator GetEnumerator() => _items.GetEnumerator();
+    }
+
+    public partial class AddInId : IEquatable<AddInId>
+    {
+        readonly Guid _guid;
+        public AddInId(Guid val) { _guid = val; }
+        public Guid GetGUID() => _guid;
+        public bool Equals(AddInId other) => !(other is null) && other._guid == _guid;
+        public override bool Equals(object obj) => Equals(obj as AddInId);
+        public override int GetHashCode() => _guid.GetHashCode();
+        public override string ToString() => _guid.ToString();
+    }
+
+    public partial class Element
+    {
+        internal Document Doc;
+        internal ElementId IdValue;
+        internal string NameValue = "";
+        internal string UniqueIdValue = Guid.NewGuid().ToString();
+        internal BuiltInCategory CategoryKind = BuiltInCategory.INVALID;
+        internal ElementId LevelIdValue = ElementId.InvalidElementId;
+        internal List<Parameter> OwnParameters = new List<Parameter>();
+        internal Dictionary<int, ElementId> Paint = new Dictionary<int, ElementId>();
+        internal List<Connector> ConnectorList;          // null for elements without connectors
+        List<Parameter> _builtIns;
+
+        internal Element() { }
+
+        public ElementId Id => IdValue;
+        public Document Document => Doc;
+        public string UniqueId => UniqueIdValue;
+        public virtual string Name { get => NameValue; set => NameValue = value; }
+        public Category Category => Doc?.Settings.Categories.get_Item(CategoryKind);
+        public ElementId LevelId => LevelIdValue;
+        public bool IsValidObject => Doc != null && Doc.Contains(this);
+        public virtual Location Location => null;
+        public virtual ElementId GetTypeId() => ElementId.InvalidElementId;
+        public virtual ElementId ChangeTypeId(ElementId typeId) => throw new InvalidOperationException("The element has no type to change.");
+        public static ChangeType GetChangeTypeElementAddition() => ChangeType.Addition;
+
+        // ---- parameters
+        internal virtual IEnumerable<Parameter> CreateBuiltInParameters() => Enumerable.Empty<Parameter>();
+        internal IEnumerable<Parameter> AllParameters => (_builtIns ?? (_builtIns = CreateBuiltInParameters().ToList())).Concat(OwnParameters);
+        public ParameterSet Parameters => new ParameterSet(AllParameters);
+        public Parameter LookupParameter(string name) => AllParameters.FirstOrDefault(p => p.Definition.Name == name);
+        public IList<Parameter> GetParameters(string name) => AllParameters.Where(p => p.Definition.Name == name).ToList();
+        public Parameter get_Parameter(BuiltInParameter parameterId) => AllParameters.FirstOrDefault(p => p.BuiltIns.Contains(parameterId));
+        public Parameter get_Parameter(Definition definition) => definition == null ? null : LookupParameter(definition.Name);
+
+        // Adds a named parameter to this element (test and file helper); returns the existing one when the name is taken.
+        public Parameter AddParameter(string name, StorageType type, object value = null)
+        {
+            var p = OwnParameters.FirstOrDefault(x => x.Definition.Name == name);
+            if (p != null) return p;
+            p = new Parameter(this, name, type, value);
+            OwnParameters.Add(p);
+            return p;
+        }
+
+        // ---- location and geometry
+        internal virtual Curve LocationCurveValue { get => null; set => throw new InvalidOperationException("The element has no location curve."); }
+        internal virtual XYZ LocationPointValue => null;
+        internal virtual Transform LocationTransform => Transform.Identity;
+        internal virtual void TransformBy(Transform t) => throw new InvalidOperationException("The element cannot be moved.");
+        internal virtual IEnumerable<GeometryObject> BuildGeometry() => null;
+        internal virtual Face GetFace(int index) =>
+            BuildGeometry()?.OfType<Solid>().SelectMany(s => s.Faces.Items).FirstOrDefault(f => f.Index == index);
+        internal virtual IEnumerable<XYZ> BoundingPoints() => BuildGeometry()?.OfType<Solid>().SelectMany(s => s.Corners) ?? Enumerable.Empty<XYZ>();
+
+        public GeometryElement get_Geometry(Options options)
+        {
+            var items = BuildGeometry();
+            return items == null ? null : new GeometryElement(items);
+        }
+        public BoundingBoxXYZ get_BoundingBox(View view) => BoundingBoxXYZ.Of(BoundingPoints());
+
+        // ---- connectors (connector i of this element)
+        internal virtual XYZ ConnectorOrigin(int index) => XYZ.Zero;
+        internal virtual XYZ ConnectorDirection(int index) => XYZ.BasisZ;
+        internal virtual (ConnectorProfileType shape, double width, double height, double radius) ConnectorSize(int index) =>
+            (ConnectorProfileType.Rectangular, 0, 0, 0);
+        internal void EnsureConnectors(int count)
+        {
+            if (ConnectorList == null) ConnectorList = new List<Connector>();
+            while (ConnectorList.Count > count) { var c = ConnectorList[ConnectorList.Count - 1]; c.DisconnectAll(); ConnectorList.Remove(c); }
+            while (ConnectorList.Count < count) ConnectorList.Add(new Connector(this, ConnectorList.Count));
+        }
+
+        // ---- deletion and copying
+        internal virtual IEnumerable<Element> Dependents() => Enumerable.Empty<Element>();
+
+        internal Element CloneFor(CopyContext ctx)
+        {
+            var e = (Element)MemberwiseClone();
+            e.Doc = null; e.IdValue = null; e.UniqueIdValue = Guid.NewGuid().ToString(); e._builtIns = null;
+            e.OwnParameters = OwnParameters.Select(p => p.CopyFor(e, ctx)).ToList();
+            e.Paint = Paint.ToDictionary(kv => kv.Key, kv => ctx.Map(kv.Value));
+            e.ConnectorList = null;
+            if (ConnectorList != null) e.EnsureConnectors(ConnectorList.Count);
+            e.LevelIdValue = ctx.MapLevel(LevelIdValue);
+            e.FixCopy(ctx);
+            return e;
+        }
+        internal virtual void FixCopy(CopyContext ctx) { }
+
+        // ---- transaction snapshots: every field of the element, plus the contents of its lists
+        sealed class State
+        {
+            public Element Clone;
+            public List<Parameter> Parameters;
+            public List<(object, bool)> Values;
+            public Dictionary<int, ElementId> Paint;
+            public List<Connector> Connectors;
+            public List<List<Connector>> Refs;
+        }
+
+        internal object CaptureState() => new State
+        {
+            Clone = (Element)MemberwiseClone(),
+            Parameters = OwnParameters.ToList(),
+            Values = OwnParameters.Select(p => p.SaveValue()).ToList(),
+            Paint = new Dictionary<int, ElementId>(Paint),
+            Connectors = ConnectorList?.ToList(),
+            Refs = ConnectorList?.Select(c => c.Refs.ToList()).ToList()
+        };
+
+        internal void RestoreState(object state)
+        {
+            var s = (State)state;
+            for (var t = GetType(); t != typeof(object); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    f.SetValue(this, f.GetValue(s.Clone));
+            OwnParameters.Clear(); OwnParameters.AddRange(s.Parameters);
+            for (var i = 0; i < s.Parameters.Count; i++) s.Parameters[i].RestoreValue(s.Values[i]);
+            Paint.Clear(); foreach (var kv in s.Paint) Paint[kv.Key] = kv.Value;
+            if (s.Connectors != null)
+            {
+                ConnectorList.Clear(); ConnectorList.AddRange(s.Connectors);
+                for (var i = 0; i < s.Connectors.Count; i++) { s.Connectors[i].Refs.Clear(); s.Connectors[i].Refs.AddRange(s.Refs[i]); }
+            }
+        }
+
+        public override string ToString() => $"{GetType().Name} {Id} \"{Name}\"";
+    }
+
+    public abstract partial class ElementType : Element
+    {
+        internal ElementType() { }
+    }
+
+    public partial class Level : Element
+    {
+        internal Level() { CategoryKind = BuiltInCategory.OST_Levels; }
+        public double Elevation { get; set; }
+        public double ProjectElevation => Elevation;
+        public static Level Create(Document document, double elevation) =>
+            document.AddElement(new Level { Elevation = elevation, NameValue = "Уровень " + (document.ElementsOf<Level>().Count() + 1) });
+    }
+
+    public partial class Material : Element
+    {
+        internal Material() { CategoryKind = BuiltInCategory.OST_Materials; }
+        public static ElementId Create(Document document, string name) => document.AddElement(new Material { NameValue = name }).Id;
+    }
+
+    public partial class View : Element
+    {
+        internal View() { CategoryKind = BuiltInCategory.OST_Views; }
+        public bool IsTemplate { get; internal set; }
+        public static View Create(Document document, string name) => document.AddElement(new View { NameValue = name });
+    }
+
+    public partial class TableView : View
+    {
+        internal TableView() { }
+    }
+
+    public partial class ViewSchedule : TableView
+    {
+        internal ViewSchedule() { CategoryKind = BuiltInCategory.OST_Schedules; }
+        internal ElementId ScheduledCategory = ElementId.InvalidElementId;
+        public static ViewSchedule CreateSchedule(Document document, ElementId categoryId) =>
+            document.AddElement(new ViewSchedule { ScheduledCategory = categoryId, NameValue = "Спецификация " + (document.ElementsOf<ViewSchedule>().Count() + 1) });
+    }
+
+    public partial class Wall : Element
+    {
+        internal XYZ Start, End;
+        internal Wall() { CategoryKind = BuiltInCategory.OST_Walls; }
+        public override Location Location => new LocationCurve(this);
+        internal override Curve LocationCurveValue { get => Line.CreateBound(Start, End); set { Start = value.GetEndPoint(0); End = value.GetEndPoint(1); } }
+        internal override void TransformBy(Transform t) { Start = t.OfPoint(Start); End = t.OfPoint(End); }
+        internal override IEnumerable<XYZ> BoundingPoints() => new[] { Start, End };
+        public static Wall Create(Document document, Curve curve, ElementId levelId, bool structural) =>
+            document.AddElement(new Wall { Start = curve.GetEndPoint(0), End = curve.GetEndPoint(1), LevelIdValue = levelId, NameValue = "Стена" });
+    }
+
+    public partial class Segment : Element
+    {
+        internal List<MEPSize> Sizes = new List<MEPSize>();
+        internal Segment() { CategoryKind = BuiltInCategory.OST_Segments; }
+        public ICollection<MEPSize> GetSizes() => Sizes.ToList();
+        public void AddSize(MEPSize size) => Sizes = Sizes.Concat(new[] { size }).ToList();
+    }
+
+    public partial class MEPSize
+    {
+        public MEPSize(double nominalDiameter, double innerDiameter, double outerDiameter, bool usedInSizeLists, bool usedInSizing)
+        {
+            NominalDiameter = nominalDiameter; InnerDiameter = innerDiameter; OuterDiameter = outerDiameter;
+            UsedInSizeLists = usedInSizeLists; UsedInSizing = usedInSizing;
+        }
+        public double NominalDiameter { get; }
+        public double InnerDiameter { get; }
+        public double OuterDiameter { get; }
+        public bool UsedInSizeLists { get; }
+        public bool UsedInSizing { get; }
+    }
+
+    public partial class Document
+    {
+        internal readonly SortedDictionary<long, Element> Elements = new SortedDictionary<long, Element>();
+        internal Dictionary<BuiltInCategory, List<(string name, StorageType type)>> Bindings = new Dictionary<BuiltInCategory, List<(string, StorageType)>>();
+        internal long NextId = 1;
+        internal Transaction OpenTransaction;
+        internal readonly Stack<TransactionGroup> OpenGroups = new Stack<TransactionGroup>();
+        ElementId _activeViewId = ElementId.InvalidElementId;
+
+        public Document() : this(null, false) { }
+        public Document(ApplicationServices.Application application, bool isFamilyDocument = false)
+        {
+            Application = application ?? new ApplicationServices.Application();
+            IsFamilyDocument = isFamilyDocument;
+            Create = new Creation.Document(this);
+            Title = isFamilyDocument ? "Семейство1" : "Проект1";
+        }
+
+        public ApplicationServices.Application Application { get; }
+        public Creation.Document Create { get; }
+        public Settings Settings { get; } = new Settings();
+        public bool IsFamilyDocument { get; internal set; }
+        public string Title { get; internal set; }
+        public string PathName { get; internal set; } = "";
+        public bool IsModifiable => OpenTransaction != null;
+        public bool IsModified { get; internal set; }
+        public bool IsValidObject { get; internal set; } = true;
+
+        // The view set as active, else the first view of the document.
+        public View ActiveView
+        {
+            get => GetElement(_activeViewId) as View ?? ElementsOf<View>().FirstOrDefault(v => !(v is ViewSchedule));
+            set => _activeViewId = value?.Id ?? ElementId.InvalidElementId;
+        }
+
+        public Element GetElement(ElementId id) => id != null && Elements.TryGetValue(id.Value, out var e) ? e : null;
+        public Element GetElement(Reference reference) => reference == null ? null : GetElement(reference.ElementId);
+        public Element GetElement(string uniqueId) => Elements.Values.FirstOrDefault(e => e.UniqueIdValue == uniqueId);
+        internal bool Contains(Element e) => e.IdValue != null && Elements.TryGetValue(e.IdValue.Value, out var x) && ReferenceEquals(x, e);
+        internal IEnumerable<T> ElementsOf<T>() where T : Element => Elements.Values.OfType<T>().ToList();
+
+        internal T AddElement<T>(T element, long id = 0) where T : Element
+        {
+            var key = id > 0 ? id : NextId;
+            NextId = Math.Max(NextId, key + 1);
+            element.Doc = this;
+            element.IdValue = new ElementId(key);
+            Elements[key] = element;
+            ApplyBindings(element);
+            IsModified = true;
+            return element;
+        }
+
+        // A project parameter: every instance element of the categories carries it (those added later too).
+        public void BindParameter(string name, StorageType type, params BuiltInCategory[] categories)
+        {
+            foreach (var c in categories)
+            {
+                if (!Bindings.TryGetValue(c, out var list)) Bindings[c] = list = new List<(string, StorageType)>();
+                if (!list.Any(b => b.name == name)) list.Add((name, type));
+                foreach (var e in Elements.Values.Where(e => e.CategoryKind == c)) ApplyBindings(e);
+            }
+        }
+
+        internal void ApplyBindings(Element e)
+        {
+            if (e is ElementType || !Bindings.TryGetValue(e.CategoryKind, out var list)) return;
+            foreach (var b in list)
+                if (e.LookupParameter(b.name) == null) e.OwnParameters.Add(new Parameter(e, b.name, b.type, null));
+        }
+
+        public ICollection<ElementId> Delete(ElementId elementId) => Delete(new List<ElementId> { elementId });
+        public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
+        {
+            var doomed = new List<Element>();
+            void Collect(Element e)
+            {
+                if (e == null || doomed.Contains(e)) return;
+                doomed.Add(e);
+                foreach (var d in e.Dependents().ToList()) Collect(d);
+                foreach (var hosted in Elements.Values.OfType<FamilyInstance>().Where(i => i.HostId == e.Id).ToList()) Collect(hosted);
+            }
+            foreach (var id in elementIds) Collect(GetElement(id) ?? throw new ArgumentException($"The element {id} is not in the document."));
+            foreach (var e in doomed)
+            {
+                if (e.ConnectorList != null) foreach (var c in e.ConnectorList) c.DisconnectAll();
+                Elements.Remove(e.Id.Value);
+            }
+            IsModified = true;
+            return doomed.Select(e => e.Id).ToList();
+        }
+
+        public void Paint(ElementId elementId, Face face, ElementId materialId)
+        {
+            if (materialId == null) throw new ArgumentNullException(nameof(materialId));
+            var element = GetElement(elementId) ?? throw new ArgumentException("The element is not in the document.");
+            if (!(GetElement(materialId) is Material)) throw new ArgumentException("The material id does not name a material.");
+            element.Paint[face.Index] = materialId;
+        }
+        public void RemovePaint(ElementId elementId, Face face) => GetElement(elementId)?.Paint.Remove(face.Index);
+        public bool IsPainted(ElementId elementId, Face face) => GetElement(elementId)?.Paint.ContainsKey(face.Index) == true;
+        public ElementId GetPaintedMaterial(ElementId elementId, Face face) =>
+            GetElement(elementId) is Element e && e.Paint.TryGetValue(face.Index, out var m) ? m : ElementId.InvalidElementId;
+
+        public bool Close() => Close(true);
+        public bool Close(bool saveModified)
+        {
+            if (saveModified && IsModified && PathName != "") Save();
+            IsValidObject = false;
+            return true;
+        }
+
+        // ---- snapshots for transactions
+        internal sealed class Snapshot
+        {
+            public Dictionary<long, Element> Elements;
+            public Dictionary<Element, object> States;
+            public Dictionary<BuiltInCategory, List<(string, StorageType)>> Bindings;
+        }
+
+        internal Snapshot TakeSnapshot() => new Snapshot
+        {
+            Elements = new Dictionary<long, Element>(Elements),
+            States = Elements.Values.ToDictionary(e => e, e => e.CaptureState()),
+            Bindings = Bindings.ToDictionary(kv => kv.Key, kv => kv.Value.ToList())
+        };
+
+        internal void Restore(Snapshot s)
+        {
+            Elements.Clear();
+            foreach (var kv in s.Elements) Elements[kv.Key] = kv.Value;
+            foreach (var kv in s.States) kv.Key.RestoreState(kv.Value);
+            Bindings = s.Bindings.ToDictionary(kv => kv.Key, kv => kv.Value.ToList());
+        }
+    }
+}
+
+namespace Autodesk.Revit.DB.Structure
+{
+    public enum StructuralType { NonStructural = 0 }
+}
+
+namespace Autodesk.Revit.DB.Events
+{
+    public partial class DocumentChangedEventArgs : EventArgs
+    {
+        readonly ICollection<ElementId> _added;
+        internal DocumentChangedEventArgs(Document document, ICollection<ElementId> added, IList<string> transactionNames)
+        {
+            _added = added; Document = document; TransactionNames = transactionNames;
+        }
+        public Document Document { get; }
+        internal IList<string> TransactionNames { get; }
+        public Document GetDocument() => Document;
+        public ICollection<ElementId> GetAddedElementIds() => _added.ToList();
+        public ICollection<string> GetTransactionNames() => TransactionNames.ToList();
+    }
+}
+
+namespace Autodesk.Revit.ApplicationServices
+{
+    using Autodesk.Revit.DB;
+
+    public partial class Application
+    {
+        public Application() { Create = new Creation.Application(); }
+        public string VersionNumber { get; set; } = "2024";
+        public string VersionName => "Autodesk Revit " + VersionNumber + " (stand-in)";
+        public Creation.Application Create { get; }
+        public event EventHandler<DB.Events.DocumentChangedEventArgs> DocumentChanged;
+        internal void RaiseDocumentChanged(Document doc, ICollection<ElementId> added, string name) =>
+            DocumentChanged?.Invoke(this, new DB.Events.DocumentChangedEventArgs(doc, added, new List<string> { name }));
+        public Document OpenDocumentFile(string fileName) => DocumentFile.Read(fileName, this);
+    }
+}
+
+namespace Autodesk.Revit.Creation
+{
+    using Autodesk.Revit.DB;
+
+    public partial class Application
+    {
+        internal Application() { }
+        public CategorySet NewCategorySet() => new CategorySet();
+        public Options NewGeometryOptions() => new Options();
+    }
+
+    public partial class Document
+    {
+        readonly DB.Document _doc;
+        internal Document(DB.Document doc) { _doc = doc; }
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, DB.Structure.StructuralType structuralType) =>
+            FamilyInstance.Place(_doc, symbol, location, null, null);
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Level level, DB.Structure.StructuralType structuralType) =>
+            FamilyInstance.Place(_doc, symbol, location, null, level);
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, DB.Structure.StructuralType structuralType) =>
+            FamilyInstance.Place(_doc, symbol, location, host, null);
+        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, Level level, DB.Structure.StructuralType structuralType) =>
+            FamilyInstance.Place(_doc, symbol, location, host, level);
+    }
+}

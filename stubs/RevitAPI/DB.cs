@@ -259,13 +259,20 @@ namespace Autodesk.Revit.DB
     public abstract partial class ElementType : Element
     {
         internal ElementType() { }
+
+        // A copy of this type under a new name, in the same document.
+        public virtual ElementType Duplicate(string name)
+        {
+            var copy = (ElementType)CloneFor(new CopyContext(Doc, Doc, null));
+            copy.NameValue = name;
+            return Doc.AddElement(copy);
+        }
     }
 
     public partial class Level : Element
     {
         internal Level() { CategoryKind = BuiltInCategory.OST_Levels; }
         public double Elevation { get; set; }
-        public double ProjectElevation => Elevation;
         public static Level Create(Document document, double elevation) =>
             document.AddElement(new Level { Elevation = elevation, NameValue = "Уровень " + (document.ElementsOf<Level>().Count() + 1) });
     }
@@ -279,7 +286,6 @@ namespace Autodesk.Revit.DB
     public partial class View : Element
     {
         internal View() { CategoryKind = BuiltInCategory.OST_Views; }
-        public bool IsTemplate { get; internal set; }
         public static View Create(Document document, string name) => document.AddElement(new View { NameValue = name });
     }
 
@@ -308,10 +314,11 @@ namespace Autodesk.Revit.DB
             document.AddElement(new Wall { Start = curve.GetEndPoint(0), End = curve.GetEndPoint(1), LevelIdValue = levelId, NameValue = "Стена" });
     }
 
-    public partial class Segment : Element
+    public partial class Segment : ElementType
     {
         internal List<MEPSize> Sizes = new List<MEPSize>();
         internal Segment() { CategoryKind = BuiltInCategory.OST_Segments; }
+        public static Segment Create(Document document, string name) => document.AddElement(new Segment { NameValue = name });
         public ICollection<MEPSize> GetSizes() => Sizes.ToList();
         public void AddSize(MEPSize size) => Sizes = Sizes.Concat(new[] { size }).ToList();
     }

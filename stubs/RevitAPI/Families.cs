@@ -8,7 +8,7 @@ namespace Autodesk.Revit.DB
 {
     // A connector that a family type defines, in the type's own coordinates. With LengthParameter set, the connector
     // sits at Origin + Direction * (the instance's value of that parameter).
-    internal sealed class ConnectorDefinition
+    internal sealed partial class ConnectorDefinition
     {
         public XYZ Origin, Direction;
         public ConnectorProfileType Shape = ConnectorProfileType.Rectangular;
@@ -17,7 +17,7 @@ namespace Autodesk.Revit.DB
         public string LengthParameter;
     }
 
-    internal sealed class ParameterDefinition
+    internal sealed partial class ParameterDefinition
     {
         public string Name;
         public StorageType Type;
@@ -31,7 +31,6 @@ namespace Autodesk.Revit.DB
         internal Family() { }
 
         public Category FamilyCategory => Category;
-        public bool IsInPlace => false;
         public ISet<ElementId> GetFamilySymbolIds() => new HashSet<ElementId>(Symbols.Select(s => s.Id));
         internal IEnumerable<FamilySymbol> Symbols => Doc.ElementsOf<FamilySymbol>().Where(s => s.FamilyId == Id);
         internal override IEnumerable<Element> Dependents() => Symbols;
@@ -100,8 +99,6 @@ namespace Autodesk.Revit.DB
         public Element Host => Doc?.GetElement(HostId);
         public MEPModel MEPModel => new MEPModel(this);
         public override Location Location => new LocationPoint(this);
-        public XYZ HandOrientation => GetTransform().BasisX;
-        public XYZ FacingOrientation => GetTransform().BasisY;
         public override ElementId GetTypeId() => SymbolId;
 
         public override Transform GetTransform()

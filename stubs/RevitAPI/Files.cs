@@ -61,7 +61,7 @@ namespace Autodesk.Revit.DB
         }
     }
 
-    internal static class DocumentFile
+    internal static partial class DocumentFile
     {
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         static string N(double d) => d.ToString("R", Inv);
@@ -162,6 +162,7 @@ namespace Autodesk.Revit.DB
                     break;
                 default: throw new NotSupportedException($"The stand-in cannot write a {e.GetType().Name}.");
             }
+            if (!(e is MEPCurve || e is FamilyInstance) && x.Attribute("name") == null && !string.IsNullOrEmpty(e.NameValue)) A("name", e.NameValue);
             var attributes = x.Attributes().ToList();
             x.RemoveAttributes();
             x.Add(new XAttribute("id", e.Id), attributes);
@@ -198,6 +199,7 @@ namespace Autodesk.Revit.DB
             foreach (var x in root.Elements().Where(x => x.Name != "binding" && x.Name != "connection"))
             {
                 var e = ReadElement(x);
+                if (!(e is MEPCurve || e is FamilyInstance) && S(x, "name") != null) e.NameValue = S(x, "name");
                 e.LevelIdValue = Id(x, "level");
                 foreach (var p in x.Elements("param"))
                 {

@@ -256,7 +256,6 @@ namespace Autodesk.Revit.DB
         internal int Index;
         public Reference Reference => new Reference(Owner, Index);
         public abstract IntersectionResult Project(XYZ point);
-        public abstract double Area { get; }
     }
 
     public partial class PlanarFace : Face
@@ -270,7 +269,6 @@ namespace Autodesk.Revit.DB
         public XYZ XVector { get; }
         public XYZ YVector { get; }
         public XYZ FaceNormal { get; }
-        public override double Area => _xl * _yl;
         internal XYZ Center => Origin + XVector * (_xl / 2) + YVector * (_yl / 2);
         internal double XLength => _xl;
         internal double YLength => _yl;

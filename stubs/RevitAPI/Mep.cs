@@ -80,17 +80,6 @@ namespace Autodesk.Revit.DB
         public static MEPSystemType Create(Document document, string name) => document.AddElement(new MEPSystemType { NameValue = name });
     }
 
-    public abstract partial class ElementType
-    {
-        // A copy of this type under a new name, in the same document.
-        public virtual ElementType Duplicate(string name)
-        {
-            var copy = (ElementType)CloneFor(new CopyContext(Doc, Doc, null));
-            copy.NameValue = name;
-            return Doc.AddElement(copy);
-        }
-    }
-
     // A straight duct, tray or pipe. Connector 0 sits at the start, connector 1 at the end; both move with the curve.
     // Its solid's faces: 0 start, 1 end, 2 right side, 3 top, 4 left side, 5 bottom (looking from start to end).
     public abstract partial class MEPCurve : Element

@@ -115,7 +115,7 @@ namespace Autodesk.Revit.DB
     // Copies elements and, across documents, what they stand on: a type, family or material goes to the destination's
     // one of the same name, else is copied; a level likewise. Owned adaptive points are always copied. Across documents
     // the named parameters of a copied element become project parameters of its category in the destination.
-    internal sealed class CopyContext
+    internal sealed partial class CopyContext
     {
         public readonly Document Source, Target;
         public readonly Transform Transform;

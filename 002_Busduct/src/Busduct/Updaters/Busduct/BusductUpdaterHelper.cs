@@ -96,11 +96,12 @@ namespace DorvaLia.Busduct.Updaters.Busduct
         /// </summary>
         public static Duct GetInitialBusductSection(Document document)
         {
-            var initialPoint = new XYZ(10000, 10000, 10000);
+            ////Смещение от уровня меняет только высоту начальной точки
             return new FilteredElementCollector(document)
                 .OfClass(typeof(Duct))
                 .OfType<Duct>()
-                .FirstOrDefault(duct => (duct.Location as LocationCurve)?.Curve.GetEndPoint(0).IsAlmostEqualTo(initialPoint) == true);
+                .FirstOrDefault(duct => (duct.Location as LocationCurve)?.Curve.GetEndPoint(0) is XYZ start
+                                        && start.IsAlmostEqualTo(new XYZ(10000, 10000, start.Z)));
         }
 
         private Parameter GetParameter(string name)

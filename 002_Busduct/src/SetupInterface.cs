@@ -1,5 +1,4 @@
 using Autodesk.Revit.DB;
-using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.UI;
 using DorvaLia.Busduct.Updaters.Busduct;
 using DorvaLia.Busduct.Updaters.FamilyInstance;

@@ -39,7 +39,6 @@ namespace Autodesk.Revit.DB
         OST_MechanicalEquipment = -2100006,
         OST_CableTray = -2100007,
         OST_CableTrayFitting = -2100008,
-        OST_PipeCurves = -2100009,
         OST_Levels = -2100010,
         OST_Materials = -2100011,
         OST_Views = -2100012,
@@ -479,23 +478,6 @@ namespace Autodesk.Revit.DB.Structure
     public enum StructuralType { NonStructural = 0 }
 }
 
-namespace Autodesk.Revit.DB.Events
-{
-    public partial class DocumentChangedEventArgs : EventArgs
-    {
-        readonly ICollection<ElementId> _added;
-        internal DocumentChangedEventArgs(Document document, ICollection<ElementId> added, IList<string> transactionNames)
-        {
-            _added = added; Document = document; TransactionNames = transactionNames;
-        }
-        public Document Document { get; }
-        internal IList<string> TransactionNames { get; }
-        public Document GetDocument() => Document;
-        public ICollection<ElementId> GetAddedElementIds() => _added.ToList();
-        public ICollection<string> GetTransactionNames() => TransactionNames.ToList();
-    }
-}
-
 namespace Autodesk.Revit.ApplicationServices
 {
     using Autodesk.Revit.DB;
@@ -506,9 +488,6 @@ namespace Autodesk.Revit.ApplicationServices
         public string VersionNumber { get; set; } = "2024";
         public string VersionName => "Autodesk Revit " + VersionNumber + " (stand-in)";
         public Creation.Application Create { get; }
-        public event EventHandler<DB.Events.DocumentChangedEventArgs> DocumentChanged;
-        internal void RaiseDocumentChanged(Document doc, ICollection<ElementId> added, string name) =>
-            DocumentChanged?.Invoke(this, new DB.Events.DocumentChangedEventArgs(doc, added, new List<string> { name }));
         public Document OpenDocumentFile(string fileName) => DocumentFile.Read(fileName, this);
     }
 }

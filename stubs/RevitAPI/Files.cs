@@ -3,11 +3,11 @@
 // <document kind="project|family" title="..." active-view="id">
 //   <binding category="OST_DuctCurves" name="synonix_ток" type="Double"/>         a project parameter of a category
 //   <level id name elevation/>  <material id name/>  <view id name/>  <schedule id name category/>
-//   <duct-type id name/>  <cable-tray-type id name/>  <pipe-type id name/>  <system-type id name/>
+//   <duct-type id name/>  <cable-tray-type id name/>  <system-type id name/>
 //   <family id name category adaptive-points>  <instance-parameter name type value/>  </family>
 //   <symbol id name family active>  <connector origin direction width height radius shape system length-parameter/>
 //                                   <box min max/>  </symbol>
-//   <duct|cable-tray|pipe id type system-type level start end width height/>
+//   <duct|cable-tray id type system-type level start end width height/>
 //   <instance id symbol level host origin basis-x basis-y basis-z points="id id ..."/>
 //   <reference-point id position basis-x basis-y basis-z/>
 //   <mechanical-system id name system-type points="x,y,z;x,y,z"/>      one point per connector
@@ -24,7 +24,6 @@ using System.Linq;
 using System.Xml.Linq;
 using Autodesk.Revit.DB.Electrical;
 using Autodesk.Revit.DB.Mechanical;
-using Autodesk.Revit.DB.Plumbing;
 
 namespace Autodesk.Revit.DB
 {
@@ -113,7 +112,6 @@ namespace Autodesk.Revit.DB
                 case View v: x = new XElement("view"); A("name", v.Name); break;
                 case DuctType t: x = new XElement("duct-type"); A("name", t.Name); break;
                 case CableTrayType t: x = new XElement("cable-tray-type"); A("name", t.Name); break;
-                case PipeType t: x = new XElement("pipe-type"); A("name", t.Name); break;
                 case MEPSystemType t: x = new XElement("system-type"); A("name", t.Name); break;
                 case Family f:
                     x = new XElement("family"); A("name", f.Name); A("category", f.CategoryKind);
@@ -132,7 +130,7 @@ namespace Autodesk.Revit.DB
                     foreach (var (min, max) in fs.Boxes) x.Add(new XElement("box", new XAttribute("min", P(min)), new XAttribute("max", P(max))));
                     break;
                 case MEPCurve c:
-                    x = new XElement(c is Duct ? "duct" : c is CableTray ? "cable-tray" : "pipe");
+                    x = new XElement(c is Duct ? "duct" : "cable-tray");
                     A("type", c.TypeIdValue); if (c.SystemTypeId.IsValid) A("system-type", c.SystemTypeId);
                     A("start", P(c.Start)); A("end", P(c.End)); A("width", N(c.Width)); A("height", N(c.Height));
                     break;
@@ -248,7 +246,6 @@ namespace Autodesk.Revit.DB
                     return new ViewSchedule { NameValue = name, ScheduledCategory = x.Attribute("category") == null ? ElementId.InvalidElementId : new ElementId(E(x, "category", BuiltInCategory.INVALID)) };
                 case "duct-type": return new DuctType { NameValue = name };
                 case "cable-tray-type": return new CableTrayType { NameValue = name };
-                case "pipe-type": return new PipeType { NameValue = name };
                 case "system-type": return new MEPSystemType { NameValue = name };
                 case "family":
                     return new Family
@@ -275,7 +272,6 @@ namespace Autodesk.Revit.DB
                     };
                 case "duct": return Curve(new Duct(), x);
                 case "cable-tray": return Curve(new CableTray(), x);
-                case "pipe": return Curve(new Pipe(), x);
                 case "instance":
                     var symbolId = Id(x, "symbol");
                     var symbolX = x.Document.Root.Elements("symbol").FirstOrDefault(s => S(s, "id") == symbolId.ToString());

@@ -80,7 +80,7 @@ namespace Autodesk.Revit.DB
         public static MEPSystemType Create(Document document, string name) => document.AddElement(new MEPSystemType { NameValue = name });
     }
 
-    // A straight duct, tray or pipe. Connector 0 sits at the start, connector 1 at the end; both move with the curve.
+    // A straight duct or tray. Connector 0 sits at the start, connector 1 at the end; both move with the curve.
     // Its solid's faces: 0 start, 1 end, 2 right side, 3 top, 4 left side, 5 bottom (looking from start to end).
     public abstract partial class MEPCurve : Element
     {
@@ -297,21 +297,5 @@ namespace Autodesk.Revit.DB.Electrical
         internal CableTray() { CategoryKind = BuiltInCategory.OST_CableTray; }
         public static CableTray Create(Document document, ElementId cableTrayType, XYZ startPoint, XYZ endPoint, ElementId levelId) =>
             Place(document, new CableTray(), cableTrayType, null, levelId, startPoint, endPoint);
-    }
-}
-
-namespace Autodesk.Revit.DB.Plumbing
-{
-    public partial class PipeType : MEPCurveType
-    {
-        internal PipeType() { CategoryKind = BuiltInCategory.OST_PipeCurves; }
-        public static PipeType Create(Document document, string name) => document.AddElement(new PipeType { NameValue = name });
-    }
-
-    public partial class Pipe : MEPCurve
-    {
-        internal Pipe() { CategoryKind = BuiltInCategory.OST_PipeCurves; }
-        public static Pipe Create(Document document, ElementId systemTypeId, ElementId pipeTypeId, ElementId levelId, XYZ startPoint, XYZ endPoint) =>
-            Place(document, new Pipe(), pipeTypeId, systemTypeId, levelId, startPoint, endPoint);
     }
 }

@@ -35,12 +35,10 @@ namespace Autodesk.Revit.DB
             if (_status != TransactionStatus.Started) throw new InvalidOperationException("The transaction has not been started.");
             var added = _doc.Elements.Keys.Where(k => !_snapshot.Elements.ContainsKey(k)).Select(k => new ElementId(k)).ToList();
             UpdaterRegistry.Run(_doc, added);
-            added = _doc.Elements.Keys.Where(k => !_snapshot.Elements.ContainsKey(k)).Select(k => new ElementId(k)).ToList();
             _doc.OpenTransaction = null;
             _doc.IsModified = true;
             _snapshot = null;
             _status = TransactionStatus.Committed;
-            _doc.Application.RaiseDocumentChanged(_doc, added, _name);
             return _status;
         }
 

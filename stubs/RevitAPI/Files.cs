@@ -181,7 +181,7 @@ namespace Autodesk.Revit.DB
         public static Document Read(string path, ApplicationServices.Application app)
         {
             if (!File.Exists(path)) throw new FileNotFoundException($"The document file {path} does not exist.", path);
-            var root = XDocument.Load(path).Root;
+            var root = XDocument.Parse(File.ReadAllText(path)).Root;
             if (root?.Name != "document") throw new InvalidDataException($"{path} is not a stand-in document file.");
             var doc = new Document(app, S(root, "kind") == "family")
             {

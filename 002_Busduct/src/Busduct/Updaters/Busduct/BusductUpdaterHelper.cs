@@ -26,13 +26,13 @@ namespace DorvaLia.Busduct.Updaters.Busduct
         /// </summary>
         public OrientationBusductParameter CreateOrientationParameter()
         {
-            var left = GetParameter("synonix_N_слева");
-            var right = GetParameter("synonix_N_справа");
+            var left = GetValue("synonix_N_слева");
+            var right = GetValue("synonix_N_справа");
             if (left == null && right == null) return null;
 
             return new OrientationBusductParameter
             {
-                IsLeftSideColored = left != null ? left.AsInteger() == 1 : right.AsInteger() != 1
+                IsLeftSideColored = left != null ? left == "1" : right != "1"
             };
         }
 

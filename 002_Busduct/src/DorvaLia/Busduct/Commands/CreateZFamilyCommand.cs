@@ -36,7 +36,6 @@ namespace DorvaLia.Busduct.Commands
                 foreach (ConnectorElement connector in connectors)
                 {
                     PlanarFace face = RevitGeometryUtils.GetClosestPlanarFaceForConnector(geometry, connector);
-                    if (face == null) continue;
 
                     RevitGeometryUtils.PlaceConnector(doc, connector, face);
                     using (Transaction transaction = new Transaction(doc, "Удаление коннектора"))

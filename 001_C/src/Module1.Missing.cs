@@ -38,402 +38,127 @@ internal static partial class Module1
 
     internal static void mvu(Autodesk.Revit.Proxy.UI.TextEditorOptionsProxy pProxyObj, ref Autodesk.Revit.UI.TextEditorOptions pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.TextEditorOptions;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.TextEditorOptions>(pProxyObj);
     }
 
     internal static void mvv(Autodesk.Revit.Proxy.ApplicationServices.ApplicationProxy pProxyObj, ref Autodesk.Revit.ApplicationServices.Application pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.ApplicationServices.Application;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.ApplicationServices.Application>(pProxyObj);
     }
 
     internal static void mvw(Autodesk.Revit.Proxy.UI.UIDocumentProxy pProxyObj, ref Autodesk.Revit.UI.UIDocument pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.UIDocument;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.UIDocument>(pProxyObj);
     }
 
     internal static void mvz(Autodesk.Revit.Proxy.UI.Events.ViewActivatingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.ViewActivatingEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.ViewActivatingEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.ViewActivatingEventArgs>(pProxyObj);
     }
 
     internal static void mwb(Autodesk.Revit.Proxy.UI.Events.ViewActivatedEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.ViewActivatedEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.ViewActivatedEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.ViewActivatedEventArgs>(pProxyObj);
     }
 
     internal static void mwc(Autodesk.Revit.Proxy.UI.Events.DialogBoxShowingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.DialogBoxShowingEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.DialogBoxShowingEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.DialogBoxShowingEventArgs>(pProxyObj);
     }
 
     internal static void mwd(Autodesk.Revit.Proxy.UI.Events.FormulaEditingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.FormulaEditingEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.FormulaEditingEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.FormulaEditingEventArgs>(pProxyObj);
     }
 
     internal static void mwe(Autodesk.Revit.Proxy.UI.Events.IdlingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.IdlingEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.IdlingEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.IdlingEventArgs>(pProxyObj);
     }
 
     internal static void mwf(Autodesk.Revit.Proxy.UI.Events.ApplicationClosingEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.ApplicationClosingEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.ApplicationClosingEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.ApplicationClosingEventArgs>(pProxyObj);
     }
 
     internal static void mwg(Autodesk.Revit.Proxy.UI.Events.DisplayingOptionsDialogEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.DisplayingOptionsDialogEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.DisplayingOptionsDialogEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.DisplayingOptionsDialogEventArgs>(pProxyObj);
     }
 
     internal static void mwh(Autodesk.Revit.Proxy.UI.Events.DockableFrameVisibilityChangedEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.DockableFrameVisibilityChangedEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.DockableFrameVisibilityChangedEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.DockableFrameVisibilityChangedEventArgs>(pProxyObj);
     }
 
     internal static void mwi(Autodesk.Revit.Proxy.UI.Events.DockableFrameFocusChangedEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.DockableFrameFocusChangedEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.DockableFrameFocusChangedEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.DockableFrameFocusChangedEventArgs>(pProxyObj);
     }
 
     internal static void mwj(Autodesk.Revit.Proxy.UI.Events.FabricationPartBrowserChangedEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.FabricationPartBrowserChangedEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.FabricationPartBrowserChangedEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.FabricationPartBrowserChangedEventArgs>(pProxyObj);
     }
 
     internal static void mwk(Autodesk.Revit.Proxy.UI.Events.TransferringProjectStandardsEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.TransferringProjectStandardsEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.TransferringProjectStandardsEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.TransferringProjectStandardsEventArgs>(pProxyObj);
     }
 
     internal static void mwl(Autodesk.Revit.Proxy.UI.Events.TransferredProjectStandardsEventArgsProxy pProxyObj, ref Autodesk.Revit.UI.Events.TransferredProjectStandardsEventArgs pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Events.TransferredProjectStandardsEventArgs;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Events.TransferredProjectStandardsEventArgs>(pProxyObj);
     }
 
     internal static void mws(Autodesk.Revit.Proxy.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataItemProxy pProxyObj, ref Autodesk.Revit.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataItem pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataItem;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataItem>(pProxyObj);
     }
 
     internal static void mwt(Autodesk.Revit.Proxy.DB.Fabrication.FabricationPartSizeMapProxy pProxyObj, ref Autodesk.Revit.DB.Fabrication.FabricationPartSizeMap pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.Fabrication.FabricationPartSizeMap;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.DB.Fabrication.FabricationPartSizeMap>(pProxyObj);
     }
 
     internal static void mwv(Autodesk.Revit.Proxy.DB.ExternalResourceLoadDataProxy pProxyObj, ref Autodesk.Revit.DB.ExternalResourceLoadData pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.ExternalResourceLoadData;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.DB.ExternalResourceLoadData>(pProxyObj);
     }
 
     internal static void mvf(Autodesk.Revit.Proxy.UI.SiteLinkerUIDataProxy pProxyObj, ref Autodesk.Revit.UI.SiteLinkerUIData pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.SiteLinkerUIData;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.SiteLinkerUIData>(pProxyObj);
     }
 
     internal static void mvh(Autodesk.Revit.Proxy.UI.SnappingServiceDataProxy pProxyObj, ref Autodesk.Revit.UI.SnappingServiceData pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.SnappingServiceData;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.SnappingServiceData>(pProxyObj);
     }
 
     internal static void mvi(Autodesk.Revit.Proxy.DB.Plumbing.PipeFittingAndAccessoryDataProxy pProxyObj, ref Autodesk.Revit.DB.Plumbing.PipeFittingAndAccessoryData pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.Plumbing.PipeFittingAndAccessoryData;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.DB.Plumbing.PipeFittingAndAccessoryData>(pProxyObj);
     }
 
     internal static void mvl(Autodesk.Revit.Proxy.UI.SelectionUIOptionsProxy pProxyObj, ref Autodesk.Revit.UI.SelectionUIOptions pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.UI.SelectionUIOptions;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.UI.SelectionUIOptions>(pProxyObj);
     }
 
     internal static void mvn(Autodesk.Revit.Proxy.DB.XYZProxy pProxyObj, ref Autodesk.Revit.DB.XYZ pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.XYZ;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.DB.XYZ>(pProxyObj);
     }
 
     internal static void mvo(Autodesk.Revit.Proxy.DB.PlaneProxy pProxyObj, ref Autodesk.Revit.DB.Plane pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.Plane;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.DB.Plane>(pProxyObj);
     }
 
     internal static void mvq(Autodesk.Revit.Proxy.DB.OutlineProxy pProxyObj, ref Autodesk.Revit.DB.Outline pPublicObj)
     {
-        if (pProxyObj == null)
-        {
-            pPublicObj = null;
-        }
-        else
-        {
-            PublicAPICreator publicAPICreator = PublicAPIRuntimeMap.getPublicAPICreator(pProxyObj);
-            if (publicAPICreator != null)
-            {
-                pPublicObj = publicAPICreator(pProxyObj) as Autodesk.Revit.DB.Outline;
-            }
-        }
+        pPublicObj = publicFromProxy<Autodesk.Revit.DB.Outline>(pProxyObj);
     }
 
     internal static void mtr(IList<DuctFittingAndAccessoryPressureDropUIDataItemProxy> proxyList, ref IList<DuctFittingAndAccessoryPressureDropUIDataItem> publicList, _api_publictype_tag_ilist __unnamed002)

@@ -58,20 +58,14 @@ namespace Autodesk.Revit.DB
         FilteredElementCollector Add(Func<Element, bool> f) { _filters.Add(f); return this; }
         public FilteredElementCollector OfClass(Type type) => Add(type.IsInstanceOfType);
         public FilteredElementCollector OfCategory(BuiltInCategory category) => Add(e => e.CategoryKind == category);
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => Add(e => (int)e.CategoryKind == categoryId.IntegerValue);
         public FilteredElementCollector WhereElementIsElementType() => Add(e => e is ElementType);
         public FilteredElementCollector WhereElementIsNotElementType() => Add(e => !(e is ElementType));
         public FilteredElementCollector WherePasses(ElementFilter filter) => Add(filter.Passes);
-        public FilteredElementCollector Excluding(ICollection<ElementId> idsToExclude) => Add(e => !idsToExclude.Contains(e.Id));
 
         IEnumerable<Element> Evaluate() =>
             _doc.Elements.Values.Where(e => (_ids == null || _ids.Contains(e.Id.Value)) && _filters.All(f => f(e))).ToList();
 
         public IList<Element> ToElements() => Evaluate().ToList();
-        public ICollection<ElementId> ToElementIds() => Evaluate().Select(e => e.Id).ToList();
-        public Element FirstElement() => Evaluate().FirstOrDefault();
-        public ElementId FirstElementId() => Evaluate().FirstOrDefault()?.Id ?? ElementId.InvalidElementId;
-        public int GetElementCount() => Evaluate().Count();
         public IEnumerator<Element> GetEnumerator() => Evaluate().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }

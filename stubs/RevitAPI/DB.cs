@@ -140,7 +140,6 @@ namespace Autodesk.Revit.DB
 
         public ElementId Id => IdValue;
         public Document Document => Doc;
-        public string UniqueId => UniqueIdValue;
         public virtual string Name { get => NameValue; set => NameValue = value; }
         public Category Category => Doc?.Settings.Categories.get_Item(CategoryKind);
         public ElementId LevelId => LevelIdValue;
@@ -260,12 +259,6 @@ namespace Autodesk.Revit.DB
         internal ElementType() { }
 
         // A copy of this type under a new name, in the same document.
-        public virtual ElementType Duplicate(string name)
-        {
-            var copy = (ElementType)CloneFor(new CopyContext(Doc, Doc, null));
-            copy.NameValue = name;
-            return Doc.AddElement(copy);
-        }
     }
 
     public partial class Level : Element
@@ -297,8 +290,6 @@ namespace Autodesk.Revit.DB
     {
         internal ViewSchedule() { CategoryKind = BuiltInCategory.OST_Schedules; }
         internal ElementId ScheduledCategory = ElementId.InvalidElementId;
-        public static ViewSchedule CreateSchedule(Document document, ElementId categoryId) =>
-            document.AddElement(new ViewSchedule { ScheduledCategory = categoryId, NameValue = "Спецификация " + (document.ElementsOf<ViewSchedule>().Count() + 1) });
     }
 
     public partial class Wall : Element
@@ -318,8 +309,6 @@ namespace Autodesk.Revit.DB
         internal List<MEPSize> Sizes = new List<MEPSize>();
         internal Segment() { CategoryKind = BuiltInCategory.OST_Segments; }
         public static Segment Create(Document document, string name) => document.AddElement(new Segment { NameValue = name });
-        public ICollection<MEPSize> GetSizes() => Sizes.ToList();
-        public void AddSize(MEPSize size) => Sizes = Sizes.Concat(new[] { size }).ToList();
     }
 
     public partial class MEPSize
@@ -360,7 +349,6 @@ namespace Autodesk.Revit.DB
         public bool IsFamilyDocument { get; internal set; }
         public string Title { get; internal set; }
         public string PathName { get; internal set; } = "";
-        public bool IsModifiable => OpenTransaction != null;
         public bool IsModified { get; internal set; }
         public bool IsValidObject { get; internal set; } = true;
 
@@ -436,9 +424,6 @@ namespace Autodesk.Revit.DB
             element.Paint[face.Index] = materialId;
         }
         public void RemovePaint(ElementId elementId, Face face) => GetElement(elementId)?.Paint.Remove(face.Index);
-        public bool IsPainted(ElementId elementId, Face face) => GetElement(elementId)?.Paint.ContainsKey(face.Index) == true;
-        public ElementId GetPaintedMaterial(ElementId elementId, Face face) =>
-            GetElement(elementId) is Element e && e.Paint.TryGetValue(face.Index, out var m) ? m : ElementId.InvalidElementId;
 
         public bool Close() => Close(true);
         public bool Close(bool saveModified)
@@ -486,7 +471,6 @@ namespace Autodesk.Revit.ApplicationServices
     {
         public Application() { Create = new Creation.Application(); }
         public string VersionNumber { get; set; } = "2024";
-        public string VersionName => "Autodesk Revit " + VersionNumber + " (stand-in)";
         public Creation.Application Create { get; }
         public Document OpenDocumentFile(string fileName) => DocumentFile.Read(fileName, this);
     }

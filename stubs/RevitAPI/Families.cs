@@ -30,7 +30,6 @@ namespace Autodesk.Revit.DB
         internal int AdaptivePointCount;
         internal Family() { }
 
-        public Category FamilyCategory => Category;
         public ISet<ElementId> GetFamilySymbolIds() => new HashSet<ElementId>(Symbols.Select(s => s.Id));
         internal IEnumerable<FamilySymbol> Symbols => Doc.ElementsOf<FamilySymbol>().Where(s => s.FamilyId == Id);
         internal override IEnumerable<Element> Dependents() => Symbols;
@@ -96,7 +95,6 @@ namespace Autodesk.Revit.DB
 
         public FamilySymbol Symbol { get => Doc?.GetElement(SymbolId) as FamilySymbol; set => ChangeTypeId(value.Id); }
         public override string Name { get => Symbol?.Name ?? ""; set { } }
-        public Element Host => Doc?.GetElement(HostId);
         public MEPModel MEPModel => new MEPModel(this);
         public override Location Location => new LocationPoint(this);
         public override ElementId GetTypeId() => SymbolId;
@@ -211,7 +209,6 @@ namespace Autodesk.Revit.DB
         internal Transform Frame = Transform.Identity;
         internal ReferencePoint() { CategoryKind = BuiltInCategory.OST_AdaptivePoints; }
         public XYZ Position { get => PositionValue; set => PositionValue = value; }
-        public Transform GetCoordinateSystem() { var t = new Transform(Frame); t.Origin = PositionValue; return t; }
         public void SetCoordinateSystem(Transform coordinateSystem) { Frame = new Transform(coordinateSystem); PositionValue = coordinateSystem.Origin; }
         internal override XYZ LocationPointValue => PositionValue;
         internal override void TransformBy(Transform t)
@@ -241,6 +238,5 @@ namespace Autodesk.Revit.DB
         public static IList<ElementId> GetInstancePlacementPointElementRefIds(FamilyInstance famInst) =>
             famInst.PlacementPoints?.ToList() ?? new List<ElementId>();
 
-        public static bool IsAdaptiveComponentInstance(FamilyInstance famInst) => famInst.PlacementPoints != null;
     }
 }

@@ -29,8 +29,6 @@ namespace Autodesk.Revit.DB
         public double DotProduct(XYZ v) => X * v.X + Y * v.Y + Z * v.Z;
         public XYZ CrossProduct(XYZ v) => new XYZ(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
         public XYZ Normalize() { var l = GetLength(); return l < 1e-12 ? Zero : Divide(l); }
-        public bool IsZeroLength() => GetLength() < Tolerance;
-        public bool IsUnitLength() => Math.Abs(GetLength() - 1) < Tolerance;
         public bool IsAlmostEqualTo(XYZ p) => IsAlmostEqualTo(p, Tolerance);
         public bool IsAlmostEqualTo(XYZ p, double tolerance) => DistanceTo(p) <= tolerance;
         public double AngleTo(XYZ v)
@@ -98,7 +96,6 @@ namespace Autodesk.Revit.DB
         Transform() { }
         public static Transform Identity => new Transform { Origin = XYZ.Zero, BasisX = XYZ.BasisX, BasisY = XYZ.BasisY, BasisZ = XYZ.BasisZ };
         public static Transform CreateTranslation(XYZ v) { var t = Identity; t.Origin = v; return t; }
-        public static Transform CreateRotation(XYZ axis, double angle) => CreateRotationAtPoint(axis, angle, XYZ.Zero);
         public static Transform CreateRotationAtPoint(XYZ axis, double angle, XYZ point)
         {
             var k = axis.Normalize();
@@ -111,7 +108,6 @@ namespace Autodesk.Revit.DB
         public XYZ BasisX { get; set; }
         public XYZ BasisY { get; set; }
         public XYZ BasisZ { get; set; }
-        public bool IsIdentity => Origin.IsZeroLength() && BasisX.IsAlmostEqualTo(XYZ.BasisX) && BasisY.IsAlmostEqualTo(XYZ.BasisY) && BasisZ.IsAlmostEqualTo(XYZ.BasisZ);
         public XYZ OfVector(XYZ v) => BasisX * v.X + BasisY * v.Y + BasisZ * v.Z;
         public XYZ OfPoint(XYZ p) => Origin + OfVector(p);
         public Transform Multiply(Transform right) =>
@@ -195,7 +191,6 @@ namespace Autodesk.Revit.DB
     public partial class Options
     {
         public bool ComputeReferences { get; set; }
-        public bool IncludeNonVisibleObjects { get; set; }
         public View View { get; set; }
     }
 
@@ -214,7 +209,6 @@ namespace Autodesk.Revit.DB
         public Transform Transform => _instance.GetTotalTransform();
         // The symbol's solids in the symbol's own coordinates; their faces refer to the instance.
         public GeometryElement GetSymbolGeometry() => new GeometryElement(_instance.BuildSolids(Transform.Identity));
-        public GeometryElement GetInstanceGeometry() => new GeometryElement(_instance.BuildSolids(_instance.GetTotalTransform()));
     }
 
     // A box: faces 0 start cap (-d), 1 end cap (+d), 2 right side (+s), 3 top (+u), 4 left side (-s), 5 bottom (-u),

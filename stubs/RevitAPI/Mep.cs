@@ -34,8 +34,6 @@ namespace Autodesk.Revit.DB
         public double Radius => Owner.ConnectorSize(Id).radius;
         public ConnectorManager ConnectorManager => new ConnectorManager(Owner);
         public ConnectorSet AllRefs => new ConnectorSet(Refs);
-        public bool IsConnected => Refs.Count > 0;
-        public bool IsConnectedTo(Connector other) => Refs.Contains(other);
         public void ConnectTo(Connector connector)
         {
             if (connector == null) throw new ArgumentNullException(nameof(connector));
@@ -65,7 +63,6 @@ namespace Autodesk.Revit.DB
         internal ConnectorManager(Element owner) { Owner = owner; }
         public Element Owner { get; }
         public ConnectorSet Connectors => new ConnectorSet(Owner.ConnectorList ?? new List<Connector>());
-        public ConnectorSet UnusedConnectors => new ConnectorSet((Owner.ConnectorList ?? new List<Connector>()).Where(c => !c.IsConnected));
         public Connector Lookup(int index) => Owner.ConnectorList?.FirstOrDefault(c => c.Id == index);
     }
 

@@ -56,7 +56,6 @@ namespace Autodesk.Revit.DB
         public bool IsReadOnly => _get != null && _set == null;
         public bool HasValue => _get != null || _hasValue;
         internal object Value => _get != null ? _get() : _value;
-        internal bool IsBuiltIn => _get != null;
 
         internal Parameter CopyFor(Element owner, CopyContext ctx) =>
             new Parameter(owner, Definition.Name, StorageType, null, Source) { _value = _value is ElementId id ? ctx.Map(id) : _value, _hasValue = _hasValue };

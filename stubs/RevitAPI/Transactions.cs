@@ -212,24 +212,14 @@ namespace Autodesk.Revit.DB
         public static ICollection<ElementId> CopyElements(Document document, ICollection<ElementId> elementsToCopy, XYZ translation) =>
             new CopyContext(document, document, Transform.CreateTranslation(translation)).Copy(elementsToCopy);
 
-        public static ICollection<ElementId> CopyElement(Document document, ElementId elementToCopy, XYZ translation) =>
-            CopyElements(document, new List<ElementId> { elementToCopy }, translation);
 
         public static void MoveElement(Document document, ElementId elementToMove, XYZ translation) =>
             Get(document, elementToMove).TransformBy(Transform.CreateTranslation(translation));
 
-        public static void MoveElements(Document document, ICollection<ElementId> elementsToMove, XYZ translation)
-        {
-            foreach (var id in elementsToMove) MoveElement(document, id, translation);
-        }
 
         public static void RotateElement(Document document, ElementId elementToRotate, Line axis, double angle) =>
             Get(document, elementToRotate).TransformBy(Transform.CreateRotationAtPoint(axis.Direction, angle, axis.Origin));
 
-        public static void RotateElements(Document document, ICollection<ElementId> elementsToRotate, Line axis, double angle)
-        {
-            foreach (var id in elementsToRotate) RotateElement(document, id, axis, angle);
-        }
 
         static Element Get(Document document, ElementId id) =>
             document.GetElement(id) ?? throw new ArgumentException($"The element {id} is not in the document.");

@@ -102,7 +102,6 @@ namespace Autodesk.Revit.UI
         public Document Document { get; }
         public Selection.Selection Selection { get; }
         public void PostRequestForElementTypePlacement(ElementType elementType) => UIApplication.Record(new PostedRequest(null, elementType));
-        public void RefreshActiveView() { }
     }
 
     public partial class TaskDialogRecord
@@ -133,13 +132,11 @@ namespace Autodesk.Revit.UI
         public string Name { get; }
         public string Text { get; set; }
         public string ToolTip { get; set; }
-        public string LongDescription { get; set; }
     }
 
     public abstract partial class ButtonData : RibbonItemData
     {
         internal ButtonData(string name, string text) : base(name) { Text = text; }
-        public System.Windows.Media.ImageSource Image { get; set; }
         public System.Windows.Media.ImageSource LargeImage { get; set; }
         public System.Windows.Media.ImageSource ToolTipImage { get; set; }
     }
@@ -160,8 +157,6 @@ namespace Autodesk.Revit.UI
         public string Name { get; }
         public string ItemText { get; set; }
         public string ToolTip { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
     }
 
     public partial class PushButton : RibbonItem
@@ -250,8 +245,6 @@ namespace Autodesk.Revit.UI.Selection
         public void AddPick(ElementId elementId) => _picks.Enqueue(elementId);
         public void AddPicks(params ElementId[] elementIds) => _picks.Enqueue(elementIds.ToList());
         public void AddPick(XYZ point) => _picks.Enqueue(point);
-        public int PendingPicks => _picks.Count;
-        public void ClearPicks() => _picks.Clear();
 
         object Next(string what)
         {

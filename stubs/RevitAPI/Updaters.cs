@@ -21,7 +21,6 @@ namespace Autodesk.Revit.DB
         readonly Guid _guid;
         public UpdaterId(AddInId id, Guid guid) { _addInId = id; _guid = guid; }
         public Guid GetGUID() => _guid;
-        public AddInId GetAddInId() => _addInId;
         public bool Equals(UpdaterId other) => !(other is null) && other._guid == _guid && Equals(other._addInId, _addInId);
         public override bool Equals(object obj) => Equals(obj as UpdaterId);
         public override int GetHashCode() => _guid.GetHashCode();
@@ -69,7 +68,6 @@ namespace Autodesk.Revit.DB
             if (Find(updater.GetUpdaterId()) != null) throw new InvalidOperationException("An updater with this id is already registered.");
             Registrations.Add(new Registration { Updater = updater });
         }
-        public static bool IsUpdaterRegistered(UpdaterId id) => Find(id) != null;
         public static void UnregisterUpdater(UpdaterId id)
         {
             var r = Find(id) ?? throw new InvalidOperationException("No updater with this id is registered.");
@@ -80,7 +78,6 @@ namespace Autodesk.Revit.DB
             var r = Find(id) ?? throw new InvalidOperationException("No updater with this id is registered.");
             r.Triggers.Add((filter, change));
         }
-        public static void RemoveAllTriggers(UpdaterId id) => Find(id)?.Triggers.Clear();
         internal static void UnregisterAll() => Registrations.Clear();
 
         internal static void Run(Document doc, List<ElementId> added)

@@ -68,6 +68,7 @@ namespace Autodesk.Revit.DB
             if (Find(updater.GetUpdaterId()) != null) throw new InvalidOperationException("An updater with this id is already registered.");
             Registrations.Add(new Registration { Updater = updater });
         }
+        public static bool IsUpdaterRegistered(UpdaterId id) => Find(id) != null;
         public static void UnregisterUpdater(UpdaterId id)
         {
             var r = Find(id) ?? throw new InvalidOperationException("No updater with this id is registered.");

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
+using DorvaLia.CableTrays.Helpers;
 using Xunit;
 
 namespace DorvaLia.Tests
@@ -24,6 +26,41 @@ namespace DorvaLia.Tests
                 Assert.NotNull(type);
                 Assert.True(interfaces[(string)addIn.Attribute("Type")].IsAssignableFrom(type), $"{type} is not {addIn.Attribute("Type")}");
             }
+        }
+    
+        [Fact]
+        public void OnShutdownUnregistersCableTrayUpdaterOnlyWhenItRuns()
+        {
+            var app = new UIControlledApplication();
+            var updaterId = new UpdaterCt(app.ActiveAddInId).GetUpdaterId();
+            UpdaterRegistry.RegisterUpdater(new CableTrayUpdater(updaterId));
+            try
+            {
+                UpdaterOption.updateStatus = null;
+                Assert.Equal(Result.Succeeded, new Main().OnShutdown(app));
+                Assert.True(UpdaterRegistry.IsUpdaterRegistered(updaterId));
+
+                UpdaterOption.updateStatus = "stopUptater";
+                Assert.Equal(Result.Succeeded, new Main().OnShutdown(app));
+                Assert.False(UpdaterRegistry.IsUpdaterRegistered(updaterId));
+            }
+            finally
+            {
+                UpdaterOption.updateStatus = null;
+                UpdaterRegistry.UnregisterAll();
+            }
+        }
+
+        /// <summary>
+        /// Апдейтер лотков, каким его зарегистрировала бы программа: файлы его не регистрируют.
+        /// </summary>
+        private class CableTrayUpdater(UpdaterId updaterId) : IUpdater
+        {
+            public void Execute(UpdaterData data) { }
+            public string GetAdditionalInformation() => "";
+            public ChangePriority GetChangePriority() => ChangePriority.Annotations;
+            public UpdaterId GetUpdaterId() => updaterId;
+            public string GetUpdaterName() => "UpdaterCt";
         }
     }
 }

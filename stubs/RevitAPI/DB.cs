@@ -71,7 +71,6 @@ namespace Autodesk.Revit.DB
             if (!_items.TryGetValue(category, out var c)) _items[category] = c = new Category(category);
             return c;
         }
-        public int Size => Enum.GetValues(typeof(BuiltInCategory)).Length - 1;
         public IEnumerator GetEnumerator() =>
             Enum.GetValues(typeof(BuiltInCategory)).Cast<BuiltInCategory>().Where(c => c != BuiltInCategory.INVALID).Select(get_Item).GetEnumerator();
     }
@@ -93,11 +92,8 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Element> _items = new List<Element>();
         public bool Insert(Element e) { if (_items.Contains(e)) return false; _items.Add(e); return true; }
-        public bool Erase(Element e) => _items.Remove(e);
         public bool Contains(Element e) => _items.Contains(e);
         public void Clear() => _items.Clear();
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -105,10 +101,7 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Category> _items = new List<Category>();
         public bool Insert(Category c) { if (c == null || _items.Contains(c)) return false; _items.Add(c); return true; }
-        public bool Erase(Category c) => _items.Remove(c);
         public bool Contains(Category c) => _items.Contains(c);
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -116,7 +109,6 @@ namespace Autodesk.Revit.DB
     {
         readonly Guid _guid;
         public AddInId(Guid val) { _guid = val; }
-        public Guid GetGUID() => _guid;
         public bool Equals(AddInId other) => !(other is null) && other._guid == _guid;
         public override bool Equals(object obj) => Equals(obj as AddInId);
         public override int GetHashCode() => _guid.GetHashCode();

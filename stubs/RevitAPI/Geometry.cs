@@ -60,8 +60,6 @@ namespace Autodesk.Revit.DB
     {
         public abstract XYZ GetEndPoint(int index);
         public abstract double Length { get; }
-        public abstract bool IsBound { get; }
-        public abstract Curve CreateTransformed(Transform transform);
     }
 
     public partial class Line : Curve
@@ -77,16 +75,12 @@ namespace Autodesk.Revit.DB
         public static Line CreateUnbound(XYZ origin, XYZ direction) => new Line(origin, origin + direction, direction, false);
         public XYZ Origin => _p0;
         public XYZ Direction => _dir;
-        public override bool IsBound => _bound;
         public override double Length => _bound ? _p0.DistanceTo(_p1) : double.PositiveInfinity;
         public override XYZ GetEndPoint(int index)
         {
             if (!_bound) throw new InvalidOperationException("The curve is unbound.");
             return index == 0 ? _p0 : index == 1 ? _p1 : throw new ArgumentOutOfRangeException(nameof(index));
         }
-        public override Curve CreateTransformed(Transform t) =>
-            _bound ? CreateBound(t.OfPoint(_p0), t.OfPoint(_p1)) : CreateUnbound(t.OfPoint(_p0), t.OfVector(_dir));
-        public XYZ Evaluate(double parameter, bool normalized) => _p0 + _dir * (normalized ? parameter * Length : parameter);
         public double Distance(XYZ p) { var v = p - _p0; return (v - _dir * v.DotProduct(_dir)).GetLength(); }
     }
 
@@ -238,8 +232,6 @@ namespace Autodesk.Revit.DB
     public partial class FaceArray : IEnumerable
     {
         internal readonly List<Face> Items = new List<Face>();
-        public int Size => Items.Count;
-        public bool IsEmpty => Items.Count == 0;
         public Face get_Item(int index) => Items[index];
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
     }

@@ -50,11 +50,8 @@ namespace Autodesk.Revit.DB
         readonly List<Connector> _items;
         public ConnectorSet() { _items = new List<Connector>(); }
         internal ConnectorSet(IEnumerable<Connector> items) { _items = items.ToList(); }
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public bool Contains(Connector c) => _items.Contains(c);
         public bool Insert(Connector c) { if (_items.Contains(c)) return false; _items.Add(c); return true; }
-        public bool Erase(Connector c) => _items.Remove(c);
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 

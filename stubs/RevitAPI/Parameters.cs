@@ -129,8 +129,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Parameter> _items;
         internal ParameterSet(IEnumerable<Parameter> items) { _items = items.ToList(); }
-        public int Size => _items.Count;
-        public bool IsEmpty => _items.Count == 0;
         public bool Contains(Parameter p) => _items.Contains(p);
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }

@@ -51,12 +51,6 @@ namespace Autodesk.Revit.DB
             return _status = TransactionStatus.RolledBack;
         }
 
-        public TransactionStatus GetStatus() => _status;
-        public bool HasStarted() => _status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
-        public string GetName() => _name;
-        public void SetName(string name) => _name = name;
-        public bool IsValidObject => true;
         public void Dispose() { if (_status == TransactionStatus.Started) RollBack(); }
     }
 
@@ -96,12 +90,6 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Commit() { End(TransactionStatus.Committed); return _status; }
         public TransactionStatus Assimilate() { End(TransactionStatus.Committed); return _status; }
         public TransactionStatus RollBack() { End(TransactionStatus.RolledBack); return _status; }
-        public TransactionStatus GetStatus() => _status;
-        public bool HasStarted() => _status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => _status == TransactionStatus.Committed || _status == TransactionStatus.RolledBack;
-        public string GetName() => _name;
-        public void SetName(string name) => _name = name;
-        public bool IsValidObject => true;
         public void Dispose() { if (_status == TransactionStatus.Started) RollBack(); }
     }
 

@@ -20,7 +20,6 @@ namespace Autodesk.Revit.DB
         readonly AddInId _addInId;
         readonly Guid _guid;
         public UpdaterId(AddInId id, Guid guid) { _addInId = id; _guid = guid; }
-        public Guid GetGUID() => _guid;
         public bool Equals(UpdaterId other) => !(other is null) && other._guid == _guid && Equals(other._addInId, _addInId);
         public override bool Equals(object obj) => Equals(obj as UpdaterId);
         public override int GetHashCode() => _guid.GetHashCode();

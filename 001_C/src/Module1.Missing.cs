@@ -36,6 +36,20 @@ internal static partial class Module1
         return pPublicObj;
     }
 
+    static IList<TPublic> publicListFromProxy<TPublic>(System.Collections.IEnumerable proxyList) where TPublic : class
+    {
+        if (proxyList == null)
+        {
+            return null;
+        }
+        List<TPublic> publicList = new List<TPublic>();
+        foreach (object proxyObj in proxyList)
+        {
+            publicList.Add(publicFromProxy<TPublic>(proxyObj));
+        }
+        return publicList;
+    }
+
     internal static void mvu(Autodesk.Revit.Proxy.UI.TextEditorOptionsProxy pProxyObj, ref Autodesk.Revit.UI.TextEditorOptions pPublicObj)
     {
         pPublicObj = publicFromProxy<Autodesk.Revit.UI.TextEditorOptions>(pProxyObj);
@@ -163,82 +177,27 @@ internal static partial class Module1
 
     internal static void mtr(IList<DuctFittingAndAccessoryPressureDropUIDataItemProxy> proxyList, ref IList<DuctFittingAndAccessoryPressureDropUIDataItem> publicList, _api_publictype_tag_ilist __unnamed002)
     {
-        if (proxyList == null)
-        {
-            publicList = null;
-        }
-        else
-        {
-            publicList = new List<DuctFittingAndAccessoryPressureDropUIDataItem>(proxyList.Count);
-            foreach (DuctFittingAndAccessoryPressureDropUIDataItemProxy proxyObj in proxyList)
-            {
-                publicList.Add(publicFromProxy<DuctFittingAndAccessoryPressureDropUIDataItem>(proxyObj));
-            }
-        }
+        publicList = publicListFromProxy<DuctFittingAndAccessoryPressureDropUIDataItem>(proxyList);
     }
 
     internal static void mua(IList<PipeFittingAndAccessoryPressureDropUIDataItemProxy> proxyList, ref IList<PipeFittingAndAccessoryPressureDropUIDataItem> publicList, _api_publictype_tag_ilist __unnamed002)
     {
-        if (proxyList == null)
-        {
-            publicList = null;
-        }
-        else
-        {
-            publicList = new List<PipeFittingAndAccessoryPressureDropUIDataItem>(proxyList.Count);
-            foreach (PipeFittingAndAccessoryPressureDropUIDataItemProxy proxyObj in proxyList)
-            {
-                publicList.Add(publicFromProxy<PipeFittingAndAccessoryPressureDropUIDataItem>(proxyObj));
-            }
-        }
+        publicList = publicListFromProxy<PipeFittingAndAccessoryPressureDropUIDataItem>(proxyList);
     }
 
     internal static void mud(IList<RevitFileInfoProxy> proxyList, ref IList<RevitFileInfo> publicList, _api_publictype_tag_ilist __unnamed002)
     {
-        if (proxyList == null)
-        {
-            publicList = null;
-        }
-        else
-        {
-            publicList = new List<RevitFileInfo>(proxyList.Count);
-            foreach (RevitFileInfoProxy proxyObj in proxyList)
-            {
-                publicList.Add(publicFromProxy<RevitFileInfo>(proxyObj));
-            }
-        }
+        publicList = publicListFromProxy<RevitFileInfo>(proxyList);
     }
 
     internal static void mrq(IList<XYZProxy> proxyList, ref IList<XYZ> publicList, _api_publictype_tag_ilist __unnamed002)
     {
-        if (proxyList == null)
-        {
-            publicList = null;
-        }
-        else
-        {
-            publicList = new List<XYZ>(proxyList.Count);
-            foreach (XYZProxy proxyObj in proxyList)
-            {
-                publicList.Add(publicFromProxy<XYZ>(proxyObj));
-            }
-        }
+        publicList = publicListFromProxy<XYZ>(proxyList);
     }
 
     internal static void mtz(IList<ExternalResourceLoadDataProxy> proxyList, ref IList<ExternalResourceLoadData> publicList, _api_publictype_tag_ilist __unnamed002)
     {
-        if (proxyList == null)
-        {
-            publicList = null;
-        }
-        else
-        {
-            publicList = new List<ExternalResourceLoadData>(proxyList.Count);
-            foreach (ExternalResourceLoadDataProxy proxyObj in proxyList)
-            {
-                publicList.Add(publicFromProxy<ExternalResourceLoadData>(proxyObj));
-            }
-        }
+        publicList = publicListFromProxy<ExternalResourceLoadData>(proxyList);
     }
 
     internal static void mtx(IList<ExternalResourceLoadData> publicList, ref IList<ExternalResourceLoadDataProxy> proxyList, _api_publictype_tag_ilist __unnamed002)
@@ -299,34 +258,12 @@ internal static partial class Module1
 
     internal static void jcr(ISet<ElementIdProxy> proxySet, ref ISet<ElementId> publicSet, _api_publictype_tag_iset __unnamed002)
     {
-        if (proxySet == null)
-        {
-            publicSet = null;
-        }
-        else
-        {
-            publicSet = new HashSet<ElementId>();
-            foreach (ElementIdProxy proxyObj in proxySet)
-            {
-                publicSet.Add(publicFromProxy<ElementId>(proxyObj));
-            }
-        }
+        publicSet = proxySet == null ? null : new HashSet<ElementId>(publicListFromProxy<ElementId>(proxySet));
     }
 
     internal static void mtw(ISet<FabricationPartSizeMapProxy> proxySet, ref ISet<FabricationPartSizeMap> publicSet, _api_publictype_tag_iset __unnamed002)
     {
-        if (proxySet == null)
-        {
-            publicSet = null;
-        }
-        else
-        {
-            publicSet = new HashSet<FabricationPartSizeMap>();
-            foreach (FabricationPartSizeMapProxy proxyObj in proxySet)
-            {
-                publicSet.Add(publicFromProxy<FabricationPartSizeMap>(proxyObj));
-            }
-        }
+        publicSet = proxySet == null ? null : new HashSet<FabricationPartSizeMap>(publicListFromProxy<FabricationPartSizeMap>(proxySet));
     }
 
     internal static void mtv(ISet<ConnectorProfileTypeProxy> proxySet, ref ISet<ConnectorProfileType> publicSet, _api_publictype_tag_iset __unnamed002)

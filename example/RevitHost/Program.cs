@@ -19,7 +19,7 @@ static class Program
         Console.OutputEncoding = new System.Text.UTF8Encoding(false);
         if (args.Length < 4)
         {
-            Console.Error.WriteLine("RevitHost <манифест.addin> <документ> <класс команды> <выходной документ> [выбор: id | id+id+... | x,y,z (футы)]...");
+            Console.Error.WriteLine("RevitHost <манифест.addin> <документ> <класс команды> <выходной документ> [выбор: sel:id+id+... (выделено до команды) | id | id+id+... | x,y,z (футы)]...");
             return 2;
         }
 
@@ -51,11 +51,14 @@ static class Program
             }
         }
 
-        // Документ и выбор пользователя: id элементов (несколько через «+» — для PickObjects) и точки x,y,z в футах.
+        // Документ и выбор пользователя: выделенные до команды элементы (sel:id+id+...), id элементов (несколько
+        // через «+» — для PickObjects) и точки x,y,z в футах.
         Document doc = new Autodesk.Revit.ApplicationServices.Application().OpenDocumentFile(args[1]);
         var uidoc = new UIDocument(doc);
         foreach (string pick in args.Skip(4))
-            if (pick.Contains(','))
+            if (pick.StartsWith("sel:"))
+                uidoc.Selection.SetElementIds(pick.Substring(4).Split('+').Select(s => new ElementId(int.Parse(s))).ToList());
+            else if (pick.Contains(','))
             {
                 var v = pick.Split(',').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
                 uidoc.Selection.AddPick(new XYZ(v[0], v[1], v[2]));

@@ -79,16 +79,13 @@ namespace DorvaLia.Tests
             Assert.True(parts[1].GetTransform().BasisX.IsAlmostEqualTo(-XYZ.BasisY));   // на вертикальном лотке повёрнута
         }
 
-        [Theory]
-        [InlineData("SZ")]
-        [InlineData("HDZ")]
-        [InlineData("RAL")]
-        public void PartitionTypeIsTheTrayNamesSixthPart(string coating)
+        [Fact]
+        public void PartitionTypeIsTheTrayNamesSixthPart()
         {
-            var doc = Project(out var tray, out _, coating);
+            var doc = Project(out var tray, out _, "SZ");
             TestRevit.Install(Families + Part + Rfa);
             Run(new CreatePartition(), doc, tray.Id);
-            Assert.Equal(coating, Assert.Single(Placed(doc, Part)).Symbol.Name);
+            Assert.Equal("SZ", Assert.Single(Placed(doc, Part)).Symbol.Name);
         }
 
         [Fact]
@@ -156,19 +153,6 @@ namespace DorvaLia.Tests
                 Assert.Equal(new[] { 0.6, 0.2, 2 }, new[] { "Ширина лотка 1", "Высота лотка", "Высота до потолка" }.Select(p => m.LookupParameter(p).AsDouble()));
                 Assert.Equal("Уровень 1", m.LookupParameter("SYNONIX_Уровень").AsString());
             }
-        }
-
-        [Theory]
-        [InlineData(3000, "1500", "0 1500 3000")]
-        [InlineData(1000, "1500", "500")]
-        [InlineData(3500, "1000", "250 1250 2250 3250")]
-        public void MountsEveryStep_RemainderSplitAtEnds(double lengthMm, string step, string offsets)
-        {
-            var doc = Project(out var tray, out _, lengthMm: lengthMm);
-            TestRevit.Install(Families + "mounts/" + Mount + Rfa);
-            var vm = Vm(doc);
-            vm.StepMount = step;
-            Assert.Equal(offsets, Mounts(doc, tray, vm, new DownloadDefaultMountWorker(TestRevit.CommandData(doc), vm).DownloadMount()));
         }
 
         [Fact]

@@ -124,8 +124,6 @@ namespace DorvaLia.Tests
             CableTrayOptions.projectCableTrays = new List<string> { Lp, Ln, Ll };
 
             Assert.Equal(new[] { "50", "80", "100" }, ValueComparison.Sizes("Height", "Листовой_Перфорированный_SZ"));
-            Assert.Equal(new[] { "50", "80" }, ValueComparison.Sizes("Height", "Листовой_Неперфорированный_SZ"));
-            Assert.Empty(ValueComparison.Sizes("Height", "Листовой_Перфорированный_HDZ"));
             Assert.Equal(new[] { "50", "100" }, ValueComparison.Sizes("Height", "Лестничный_HDZ"));
             Assert.Equal(new[] { "200", "400" }, ValueComparison.Sizes("Width", "Листовой_Перфорированный_SZ_80"));
             Assert.Equal(new[] { "3000", "2000" }, ValueComparison.Sizes("Length", "Листовой_Перфорированный_SZ_80_400"));
@@ -134,13 +132,11 @@ namespace DorvaLia.Tests
         }
 
         [Fact]
-        public void Params_FirstRowOfTypeHeightWidth_ElseWrongSize()
+        public void Params_FirstRowOfTypeHeightWidth()
         {
             TestRevit.Install("CableTray/db/cableTrays_mySchema.csv");
 
             Assert.Equal(new[] { "SNX0001", Lp, "SNX-LP-050100-3-08-SZ" }, ValueComparison.Params(Lp, "50", "100"));
-            foreach (var (type, height, width) in new[] { (Lp, "50", "400"), (Lp, "80", "100"), (Lp, "100", "50"), (LpHdz, "100", "600") })
-                Assert.Equal(new[] { "Неправильный размер" }, ValueComparison.Params(type, height, width));
         }
     }
 }

@@ -2,6 +2,9 @@ using System;
 
 namespace DorvaLia.Busduct.Extensions
 {
+    /// <summary>
+    /// Расширения для чисел double
+    /// </summary>
     public static class DoubleExtensions
     {
         /// <summary>

@@ -17,6 +17,13 @@ namespace DorvaLia.Busduct.Commands
     [Transaction(TransactionMode.Manual)]
     public class CreateBusductCommand : IExternalCommand
     {
+        /// <summary>
+        /// Запуск команды
+        /// </summary>
+        /// <param name="commandData">Объект ExternalCommandData</param>
+        /// <param name="message">Возможные сообщения</param>
+        /// <param name="elements">Полученный набор заданных элементов</param>
+        /// <returns>Успешность выполнения</returns>
         public Result Execute(ExternalCommandData commandData,
                               ref string message, ElementSet elements)
         {

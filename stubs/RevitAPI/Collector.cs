@@ -11,34 +11,26 @@ namespace Autodesk.Revit.DB
         internal ElementFilter() { }
         internal abstract bool Passes(Element element);
         public bool PassesFilter(Element element) => Passes(element);
-        public bool PassesFilter(Document document, ElementId id) => document.GetElement(id) is Element e && Passes(e);
     }
 
     // Passes elements of the class or of a class derived from it.
     public partial class ElementClassFilter : ElementFilter
     {
         readonly Type _type;
-        readonly bool _inverted;
-        public ElementClassFilter(Type type) : this(type, false) { }
-        public ElementClassFilter(Type type, bool inverted) { _type = type; _inverted = inverted; }
-        internal override bool Passes(Element element) => _type.IsInstanceOfType(element) != _inverted;
+        public ElementClassFilter(Type type) { _type = type; }
+        internal override bool Passes(Element element) => _type.IsInstanceOfType(element);
     }
 
     // Passes elements whose bounding box meets the outline.
     public partial class BoundingBoxIntersectsFilter : ElementFilter
     {
         readonly Outline _outline;
-        readonly bool _inverted;
-        readonly double _tolerance;
-        public BoundingBoxIntersectsFilter(Outline outline) : this(outline, 0, false) { }
-        public BoundingBoxIntersectsFilter(Outline outline, bool inverted) : this(outline, 0, inverted) { }
-        public BoundingBoxIntersectsFilter(Outline outline, double tolerance) : this(outline, tolerance, false) { }
-        public BoundingBoxIntersectsFilter(Outline outline, double tolerance, bool inverted) { _outline = outline; _tolerance = tolerance; _inverted = inverted; }
+        public BoundingBoxIntersectsFilter(Outline outline) { _outline = outline; }
         internal override bool Passes(Element element)
         {
             var box = element.get_BoundingBox(null);
             if (box == null) return false;
-            return new Outline(box.Min, box.Max).Intersects(_outline, _tolerance + XYZ.Tolerance) != _inverted;
+            return new Outline(box.Min, box.Max).Intersects(_outline, XYZ.Tolerance);
         }
     }
 

@@ -7,23 +7,19 @@ using System.Reflection;
 
 namespace Autodesk.Revit.DB
 {
-    public partial class ElementId : IEquatable<ElementId>, IComparable<ElementId>
+    public partial class ElementId : IEquatable<ElementId>
     {
         public ElementId(int id) { Value = id; }
         public ElementId(long id) { Value = id; }
         public ElementId(BuiltInCategory category) { Value = (int)category; }
-        public ElementId(BuiltInParameter parameter) { Value = (int)parameter; }
         public static ElementId InvalidElementId => new ElementId(-1);
         public long Value { get; }
         public int IntegerValue => (int)Value;
         public bool Equals(ElementId other) => !(other is null) && other.Value == Value;
         public override bool Equals(object obj) => Equals(obj as ElementId);
         public override int GetHashCode() => Value.GetHashCode();
-        public int CompareTo(ElementId other) => Value.CompareTo(other.Value);
         public static bool operator ==(ElementId a, ElementId b) => a is null ? b is null : a.Equals(b);
         public static bool operator !=(ElementId a, ElementId b) => !(a == b);
-        public static bool operator <(ElementId a, ElementId b) => a.Value < b.Value;
-        public static bool operator >(ElementId a, ElementId b) => a.Value > b.Value;
         public override string ToString() => Value.ToString();
         internal bool IsValid => Value != -1;
     }
@@ -52,14 +48,8 @@ namespace Autodesk.Revit.DB
 
     public partial class Category
     {
-        internal Category(BuiltInCategory category)
-        {
-            BuiltInCategory = category; Id = new ElementId(category);
-            Name = category.ToString().StartsWith("OST_") ? category.ToString().Substring(4) : category.ToString();
-        }
+        internal Category(BuiltInCategory category) { Id = new ElementId(category); }
         public ElementId Id { get; }
-        public string Name { get; }
-        public BuiltInCategory BuiltInCategory { get; }
     }
 
     public partial class Categories : IEnumerable
@@ -91,9 +81,6 @@ namespace Autodesk.Revit.DB
     public partial class ElementSet : IEnumerable
     {
         readonly List<Element> _items = new List<Element>();
-        public bool Insert(Element e) { if (_items.Contains(e)) return false; _items.Add(e); return true; }
-        public bool Contains(Element e) => _items.Contains(e);
-        public void Clear() => _items.Clear();
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -101,7 +88,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Category> _items = new List<Category>();
         public bool Insert(Category c) { if (c == null || _items.Contains(c)) return false; _items.Add(c); return true; }
-        public bool Contains(Category c) => _items.Contains(c);
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -120,7 +106,6 @@ namespace Autodesk.Revit.DB
         internal Document Doc;
         internal ElementId IdValue;
         internal string NameValue = "";
-        internal string UniqueIdValue = Guid.NewGuid().ToString();
         internal BuiltInCategory CategoryKind = BuiltInCategory.INVALID;
         internal ElementId LevelIdValue = ElementId.InvalidElementId;
         internal List<Parameter> OwnParameters = new List<Parameter>();
@@ -135,7 +120,6 @@ namespace Autodesk.Revit.DB
         public virtual string Name { get => NameValue; set => NameValue = value; }
         public Category Category => Doc?.Settings.Categories.get_Item(CategoryKind);
         public ElementId LevelId => LevelIdValue;
-        public bool IsValidObject => Doc != null && Doc.Contains(this);
         public virtual Location Location => null;
         public virtual ElementId GetTypeId() => ElementId.InvalidElementId;
         public virtual ElementId ChangeTypeId(ElementId typeId) => throw new InvalidOperationException("The element has no type to change.");
@@ -146,7 +130,6 @@ namespace Autodesk.Revit.DB
         internal IEnumerable<Parameter> AllParameters => (_builtIns ?? (_builtIns = CreateBuiltInParameters().ToList())).Concat(OwnParameters);
         public ParameterSet Parameters => new ParameterSet(AllParameters);
         public Parameter LookupParameter(string name) => AllParameters.FirstOrDefault(p => p.Definition.Name == name);
-        public IList<Parameter> GetParameters(string name) => AllParameters.Where(p => p.Definition.Name == name).ToList();
         public Parameter get_Parameter(BuiltInParameter parameterId) => AllParameters.FirstOrDefault(p => p.BuiltIns.Contains(parameterId));
         public Parameter get_Parameter(Definition definition) => definition == null ? null : LookupParameter(definition.Name);
 
@@ -179,9 +162,6 @@ namespace Autodesk.Revit.DB
 
         // ---- connectors (connector i of this element)
         internal virtual XYZ ConnectorOrigin(int index) => XYZ.Zero;
-        internal virtual XYZ ConnectorDirection(int index) => XYZ.BasisZ;
-        internal virtual (ConnectorProfileType shape, double width, double height, double radius) ConnectorSize(int index) =>
-            (ConnectorProfileType.Rectangular, 0, 0, 0);
         internal void EnsureConnectors(int count)
         {
             if (ConnectorList == null) ConnectorList = new List<Connector>();
@@ -195,7 +175,7 @@ namespace Autodesk.Revit.DB
         internal Element CloneFor(CopyContext ctx)
         {
             var e = (Element)MemberwiseClone();
-            e.Doc = null; e.IdValue = null; e.UniqueIdValue = Guid.NewGuid().ToString(); e._builtIns = null;
+            e.Doc = null; e.IdValue = null; e._builtIns = null;
             e.OwnParameters = OwnParameters.Select(p => p.CopyFor(e, ctx)).ToList();
             e.Paint = Paint.ToDictionary(kv => kv.Key, kv => ctx.Map(kv.Value));
             e.ConnectorList = null;
@@ -270,7 +250,6 @@ namespace Autodesk.Revit.DB
     public partial class View : Element
     {
         internal View() { CategoryKind = BuiltInCategory.OST_Views; }
-        public static View Create(Document document, string name) => document.AddElement(new View { NameValue = name });
     }
 
     public partial class TableView : View
@@ -298,23 +277,12 @@ namespace Autodesk.Revit.DB
 
     public partial class Segment : ElementType
     {
-        internal List<MEPSize> Sizes = new List<MEPSize>();
         internal Segment() { CategoryKind = BuiltInCategory.OST_Segments; }
-        public static Segment Create(Document document, string name) => document.AddElement(new Segment { NameValue = name });
     }
 
     public partial class MEPSize
     {
-        public MEPSize(double nominalDiameter, double innerDiameter, double outerDiameter, bool usedInSizeLists, bool usedInSizing)
-        {
-            NominalDiameter = nominalDiameter; InnerDiameter = innerDiameter; OuterDiameter = outerDiameter;
-            UsedInSizeLists = usedInSizeLists; UsedInSizing = usedInSizing;
-        }
-        public double NominalDiameter { get; }
-        public double InnerDiameter { get; }
-        public double OuterDiameter { get; }
-        public bool UsedInSizeLists { get; }
-        public bool UsedInSizing { get; }
+        public MEPSize(double nominalDiameter, double innerDiameter, double outerDiameter, bool usedInSizeLists, bool usedInSizing) { }
     }
 
     public partial class Document
@@ -332,17 +300,14 @@ namespace Autodesk.Revit.DB
             Application = application ?? new ApplicationServices.Application();
             IsFamilyDocument = isFamilyDocument;
             Create = new Creation.Document(this);
-            Title = isFamilyDocument ? "Семейство1" : "Проект1";
         }
 
         public ApplicationServices.Application Application { get; }
         public Creation.Document Create { get; }
         public Settings Settings { get; } = new Settings();
         public bool IsFamilyDocument { get; internal set; }
-        public string Title { get; internal set; }
         public string PathName { get; internal set; } = "";
         public bool IsModified { get; internal set; }
-        public bool IsValidObject { get; internal set; } = true;
 
         // The view set as active, else the first view of the document.
         public View ActiveView
@@ -353,7 +318,6 @@ namespace Autodesk.Revit.DB
 
         public Element GetElement(ElementId id) => id != null && Elements.TryGetValue(id.Value, out var e) ? e : null;
         public Element GetElement(Reference reference) => reference == null ? null : GetElement(reference.ElementId);
-        public Element GetElement(string uniqueId) => Elements.Values.FirstOrDefault(e => e.UniqueIdValue == uniqueId);
         internal bool Contains(Element e) => e.IdValue != null && Elements.TryGetValue(e.IdValue.Value, out var x) && ReferenceEquals(x, e);
         internal IEnumerable<T> ElementsOf<T>() where T : Element => Elements.Values.OfType<T>().ToList();
 
@@ -387,8 +351,7 @@ namespace Autodesk.Revit.DB
                 if (e.LookupParameter(b.name) == null) e.OwnParameters.Add(new Parameter(e, b.name, b.type, null));
         }
 
-        public ICollection<ElementId> Delete(ElementId elementId) => Delete(new List<ElementId> { elementId });
-        public ICollection<ElementId> Delete(ICollection<ElementId> elementIds)
+        public ICollection<ElementId> Delete(ElementId elementId)
         {
             var doomed = new List<Element>();
             void Collect(Element e)
@@ -398,7 +361,7 @@ namespace Autodesk.Revit.DB
                 foreach (var d in e.Dependents().ToList()) Collect(d);
                 foreach (var hosted in Elements.Values.OfType<FamilyInstance>().Where(i => i.HostId == e.Id).ToList()) Collect(hosted);
             }
-            foreach (var id in elementIds) Collect(GetElement(id) ?? throw new ArgumentException($"The element {id} is not in the document."));
+            Collect(GetElement(elementId) ?? throw new ArgumentException($"The element {elementId} is not in the document."));
             foreach (var e in doomed)
             {
                 if (e.ConnectorList != null) foreach (var c in e.ConnectorList) c.DisconnectAll();
@@ -417,11 +380,9 @@ namespace Autodesk.Revit.DB
         }
         public void RemovePaint(ElementId elementId, Face face) => GetElement(elementId)?.Paint.Remove(face.Index);
 
-        public bool Close() => Close(true);
         public bool Close(bool saveModified)
         {
             if (saveModified && IsModified && PathName != "") Save();
-            IsValidObject = false;
             return true;
         }
 
@@ -485,11 +446,7 @@ namespace Autodesk.Revit.Creation
         internal Document(DB.Document doc) { _doc = doc; }
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, DB.Structure.StructuralType structuralType) =>
             FamilyInstance.Place(_doc, symbol, location, null, null);
-        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Level level, DB.Structure.StructuralType structuralType) =>
-            FamilyInstance.Place(_doc, symbol, location, null, level);
         public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, DB.Structure.StructuralType structuralType) =>
             FamilyInstance.Place(_doc, symbol, location, host, null);
-        public FamilyInstance NewFamilyInstance(XYZ location, FamilySymbol symbol, Element host, Level level, DB.Structure.StructuralType structuralType) =>
-            FamilyInstance.Place(_doc, symbol, location, host, level);
     }
 }

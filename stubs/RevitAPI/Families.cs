@@ -97,7 +97,6 @@ namespace Autodesk.Revit.DB
         public override string Name { get => Symbol?.Name ?? ""; set { } }
         public MEPModel MEPModel => new MEPModel(this);
         public override Location Location => new LocationPoint(this);
-        public override ElementId GetTypeId() => SymbolId;
 
         public override Transform GetTransform()
         {
@@ -177,12 +176,6 @@ namespace Autodesk.Revit.DB
             var d = Def(index);
             var local = d.LengthParameter == null ? d.Origin : d.Origin + d.Direction * (LookupParameter(d.LengthParameter)?.AsDouble() ?? 0);
             return GetTransform().OfPoint(local);
-        }
-        internal override XYZ ConnectorDirection(int index) => GetTransform().OfVector(Def(index).Direction);
-        internal override (ConnectorProfileType, double, double, double) ConnectorSize(int index)
-        {
-            var d = Def(index);
-            return (d.Shape, d.Width, d.Height, d.Radius);
         }
 
         internal override IEnumerable<Element> Dependents() =>

@@ -12,7 +12,6 @@
 //   <reference-point id position basis-x basis-y basis-z/>
 //   <mechanical-system id name system-type points="x,y,z;x,y,z"/>      one point per connector
 //   <connector-element id origin direction shape domain system width height radius/>
-//   <wall id level start end/>  <segment id name> <size nominal inner outer lists sizing/> </segment>
 //   <connection a="element-id:connector-index" b="element-id:connector-index"/>
 // Any element may hold <param name type="String|Integer|Double|ElementId" value [source="family"]/> (no value: unset)
 // and <paint face="index" material="id"/>. Points are "x,y,z" in feet, numbers invariant. Ids are kept as written.
@@ -33,7 +32,6 @@ namespace Autodesk.Revit.DB
         {
             DocumentFile.Write(this, filepath);
             PathName = Path.GetFullPath(filepath);
-            Title = Path.GetFileNameWithoutExtension(filepath);
             IsModified = false;
         }
 
@@ -42,8 +40,6 @@ namespace Autodesk.Revit.DB
             if (PathName == "") throw new InvalidOperationException("The document has never been saved; use SaveAs.");
             SaveAs(PathName);
         }
-
-        public bool LoadFamily(string filename) => LoadFamily(filename, out _);
 
         // Loads the family that the file defines (the family named as the file, else its first family) with all its types.
         // When a family of that name is already here, returns false and gives that one.
@@ -151,13 +147,6 @@ namespace Autodesk.Revit.DB
                     x = new XElement("connector-element"); A("origin", P(ce.OriginValue)); A("direction", P(ce.DirectionValue));
                     A("shape", ce.Shape); A("domain", ce.Domain); A("system", ce.SystemClassification); A("width", N(ce.Width)); A("height", N(ce.Height)); A("radius", N(ce.Radius));
                     break;
-                case Wall w: x = new XElement("wall"); A("name", w.Name); A("start", P(w.Start)); A("end", P(w.End)); break;
-                case Segment sg:
-                    x = new XElement("segment"); A("name", sg.Name);
-                    foreach (var s in sg.Sizes)
-                        x.Add(new XElement("size", new XAttribute("nominal", N(s.NominalDiameter)), new XAttribute("inner", N(s.InnerDiameter)),
-                            new XAttribute("outer", N(s.OuterDiameter)), new XAttribute("lists", s.UsedInSizeLists), new XAttribute("sizing", s.UsedInSizing)));
-                    break;
                 default: throw new NotSupportedException($"The stand-in cannot write a {e.GetType().Name}.");
             }
             if (!(e is MEPCurve || e is FamilyInstance) && x.Attribute("name") == null && !string.IsNullOrEmpty(e.NameValue)) A("name", e.NameValue);
@@ -185,8 +174,7 @@ namespace Autodesk.Revit.DB
             if (root?.Name != "document") throw new InvalidDataException($"{path} is not a stand-in document file.");
             var doc = new Document(app, S(root, "kind") == "family")
             {
-                PathName = Path.GetFullPath(path),
-                Title = Path.GetFileNameWithoutExtension(path)
+                PathName = Path.GetFullPath(path)
             };
             foreach (var b in root.Elements("binding"))
             {
@@ -298,12 +286,6 @@ namespace Autodesk.Revit.DB
                         Shape = E(x, "shape", ConnectorProfileType.Rectangular), Domain = E(x, "domain", Domain.DomainHvac), SystemClassification = E(x, "system", DuctSystemType.SupplyAir),
                         Width = D(x, "width"), Height = D(x, "height"), Radius = D(x, "radius")
                     };
-                case "wall": return new Wall { NameValue = name, Start = Pt(x, "start"), End = Pt(x, "end") };
-                case "segment":
-                    var segment = new Segment { NameValue = name };
-                    segment.Sizes = x.Elements("size").Select(s =>
-                        new MEPSize(D(s, "nominal"), D(s, "inner"), D(s, "outer"), S(s, "lists") != "False", S(s, "sizing") != "False")).ToList();
-                    return segment;
                 default: throw new InvalidDataException($"Unknown element <{x.Name}> in a stand-in document file.");
             }
         }

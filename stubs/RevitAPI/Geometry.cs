@@ -10,7 +10,6 @@ namespace Autodesk.Revit.DB
     public partial class XYZ
     {
         internal const double Tolerance = 1e-6;
-        public XYZ() { }
         public XYZ(double x, double y, double z) { X = x; Y = y; Z = z; }
         public double X { get; }
         public double Y { get; }
@@ -29,8 +28,7 @@ namespace Autodesk.Revit.DB
         public double DotProduct(XYZ v) => X * v.X + Y * v.Y + Z * v.Z;
         public XYZ CrossProduct(XYZ v) => new XYZ(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
         public XYZ Normalize() { var l = GetLength(); return l < 1e-12 ? Zero : Divide(l); }
-        public bool IsAlmostEqualTo(XYZ p) => IsAlmostEqualTo(p, Tolerance);
-        public bool IsAlmostEqualTo(XYZ p, double tolerance) => DistanceTo(p) <= tolerance;
+        public bool IsAlmostEqualTo(XYZ p) => DistanceTo(p) <= Tolerance;
         public double AngleTo(XYZ v)
         {
             var c = DotProduct(v) / (GetLength() * v.GetLength());
@@ -106,23 +104,6 @@ namespace Autodesk.Revit.DB
         public XYZ OfPoint(XYZ p) => Origin + OfVector(p);
         public Transform Multiply(Transform right) =>
             new Transform { Origin = OfPoint(right.Origin), BasisX = OfVector(right.BasisX), BasisY = OfVector(right.BasisY), BasisZ = OfVector(right.BasisZ) };
-        public static Transform operator *(Transform left, Transform right) => left.Multiply(right);
-        public Transform Inverse
-        {
-            get
-            {
-                // orthonormal bases only (rotations and translations)
-                var t = new Transform
-                {
-                    BasisX = new XYZ(BasisX.X, BasisY.X, BasisZ.X),
-                    BasisY = new XYZ(BasisX.Y, BasisY.Y, BasisZ.Y),
-                    BasisZ = new XYZ(BasisX.Z, BasisY.Z, BasisZ.Z),
-                    Origin = XYZ.Zero
-                };
-                t.Origin = -t.OfVector(Origin);
-                return t;
-            }
-        }
     }
 
     public abstract partial class Location
@@ -176,10 +157,6 @@ namespace Autodesk.Revit.DB
             MinimumPoint.X <= other.MaximumPoint.X + tolerance && other.MinimumPoint.X <= MaximumPoint.X + tolerance &&
             MinimumPoint.Y <= other.MaximumPoint.Y + tolerance && other.MinimumPoint.Y <= MaximumPoint.Y + tolerance &&
             MinimumPoint.Z <= other.MaximumPoint.Z + tolerance && other.MinimumPoint.Z <= MaximumPoint.Z + tolerance;
-        public bool Contains(XYZ p, double tolerance) =>
-            p.X >= MinimumPoint.X - tolerance && p.X <= MaximumPoint.X + tolerance &&
-            p.Y >= MinimumPoint.Y - tolerance && p.Y <= MaximumPoint.Y + tolerance &&
-            p.Z >= MinimumPoint.Z - tolerance && p.Z <= MaximumPoint.Z + tolerance;
     }
 
     public partial class Options
@@ -200,7 +177,6 @@ namespace Autodesk.Revit.DB
     {
         readonly FamilyInstance _instance;
         internal GeometryInstance(FamilyInstance instance) { _instance = instance; }
-        public Transform Transform => _instance.GetTotalTransform();
         // The symbol's solids in the symbol's own coordinates; their faces refer to the instance.
         public GeometryElement GetSymbolGeometry() => new GeometryElement(_instance.BuildSolids(Transform.Identity));
     }
@@ -222,17 +198,14 @@ namespace Autodesk.Revit.DB
             Add(c0 + u * height, d, length, s, width, u);
             Add(c0, d, length, u, height, -s);
             Add(c0, d, length, s, width, -u);
-            Volume = length * width * height;
         }
         public FaceArray Faces => _faces;
-        public double Volume { get; }
         internal IEnumerable<XYZ> Corners => _faces.Items.Cast<PlanarFace>().SelectMany(f => f.Corners);
     }
 
     public partial class FaceArray : IEnumerable
     {
         internal readonly List<Face> Items = new List<Face>();
-        public Face get_Item(int index) => Items[index];
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
     }
 
@@ -266,13 +239,12 @@ namespace Autodesk.Revit.DB
             double u = v.DotProduct(XVector), w = v.DotProduct(YVector);
             if (u < -XYZ.Tolerance || u > _xl + XYZ.Tolerance || w < -XYZ.Tolerance || w > _yl + XYZ.Tolerance) return null;
             var p = Origin + XVector * u + YVector * w;
-            return new IntersectionResult { XYZPoint = p, Distance = p.DistanceTo(point) };
+            return new IntersectionResult { Distance = p.DistanceTo(point) };
         }
     }
 
     public partial class IntersectionResult
     {
-        public XYZ XYZPoint { get; set; }
         public double Distance { get; set; }
     }
 }

@@ -17,22 +17,6 @@ namespace Autodesk.Revit.DB
         public Element Owner { get; }
         public int Id { get; }
         public XYZ Origin => Owner.ConnectorOrigin(Id);
-        public Transform CoordinateSystem
-        {
-            get
-            {
-                var z = Owner.ConnectorDirection(Id).Normalize();
-                var x = Math.Abs(z.Z) > 0.999 ? XYZ.BasisX : XYZ.BasisZ.CrossProduct(z).Normalize();
-                var t = Transform.Identity;
-                t.Origin = Origin; t.BasisZ = z; t.BasisX = x; t.BasisY = z.CrossProduct(x);
-                return t;
-            }
-        }
-        public ConnectorProfileType Shape => Owner.ConnectorSize(Id).shape;
-        public double Width => Owner.ConnectorSize(Id).width;
-        public double Height => Owner.ConnectorSize(Id).height;
-        public double Radius => Owner.ConnectorSize(Id).radius;
-        public ConnectorManager ConnectorManager => new ConnectorManager(Owner);
         public ConnectorSet AllRefs => new ConnectorSet(Refs);
         public void ConnectTo(Connector connector)
         {
@@ -48,10 +32,7 @@ namespace Autodesk.Revit.DB
     public partial class ConnectorSet : IEnumerable
     {
         readonly List<Connector> _items;
-        public ConnectorSet() { _items = new List<Connector>(); }
         internal ConnectorSet(IEnumerable<Connector> items) { _items = items.ToList(); }
-        public bool Contains(Connector c) => _items.Contains(c);
-        public bool Insert(Connector c) { if (_items.Contains(c)) return false; _items.Add(c); return true; }
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 
@@ -71,7 +52,6 @@ namespace Autodesk.Revit.DB
     public partial class MEPSystemType : ElementType
     {
         internal MEPSystemType() { CategoryKind = BuiltInCategory.OST_DuctSystem; }
-        public static MEPSystemType Create(Document document, string name) => document.AddElement(new MEPSystemType { NameValue = name });
     }
 
     // A straight duct or tray. Connector 0 sits at the start, connector 1 at the end; both move with the curve.
@@ -139,9 +119,6 @@ namespace Autodesk.Revit.DB
         }
 
         internal override XYZ ConnectorOrigin(int index) => index == 0 ? Start : End;
-        internal override XYZ ConnectorDirection(int index) => index == 0 ? -Direction : Direction;
-        internal override (ConnectorProfileType, double, double, double) ConnectorSize(int index) =>
-            (ConnectorProfileType.Rectangular, Width, Height, 0);
 
         internal override void FixCopy(CopyContext ctx)
         {
@@ -167,7 +144,6 @@ namespace Autodesk.Revit.DB
         internal ElementId SystemTypeId = ElementId.InvalidElementId;
         internal List<XYZ> ConnectorPoints = new List<XYZ>();
         internal MEPSystem() { }
-        public override ElementId GetTypeId() => SystemTypeId;
         internal override XYZ ConnectorOrigin(int index) => ConnectorList[index].Refs.FirstOrDefault()?.Origin ?? ConnectorPoints[index];
         internal override void FixCopy(CopyContext ctx) { SystemTypeId = ctx.Map(SystemTypeId); ConnectorPoints = ConnectorPoints.ToList(); }
 
@@ -188,7 +164,6 @@ namespace Autodesk.Revit.DB
         internal ConnectorElement() { CategoryKind = BuiltInCategory.OST_ConnectorElem; }
         public XYZ Origin => OriginValue;
         public XYZ Direction => DirectionValue;
-        public Transform CoordinateSystem { get { var t = Transform.Identity; t.Origin = OriginValue; t.BasisZ = DirectionValue; return t; } }
         public ConnectorProfileType Shape { get; set; }
         public Domain Domain { get; set; } = Domain.DomainHvac;
         public DuctSystemType SystemClassification { get; set; }
@@ -238,7 +213,6 @@ namespace Autodesk.Revit.DB.Mechanical
     public partial class Duct : MEPCurve
     {
         internal Duct() { CategoryKind = BuiltInCategory.OST_DuctCurves; }
-        public DuctType DuctType { get => Doc?.GetElement(TypeIdValue) as DuctType; set => ChangeTypeId(value.Id); }
         public static Duct Create(Document document, ElementId systemTypeId, ElementId ductTypeId, ElementId levelId, XYZ startPoint, XYZ endPoint) =>
             Place(document, new Duct(), ductTypeId, systemTypeId, levelId, startPoint, endPoint);
     }

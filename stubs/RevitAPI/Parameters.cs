@@ -84,7 +84,6 @@ namespace Autodesk.Revit.DB
         public bool Set(double value) => StorageType == StorageType.Double && Write(value);
         public bool Set(int value) =>
             StorageType == StorageType.Integer ? Write(value) : StorageType == StorageType.Double && Write((double)value);
-        public bool Set(ElementId value) => StorageType == StorageType.ElementId && Write(value ?? throw new ArgumentNullException(nameof(value)));
 
         public string AsString() => StorageType == StorageType.String ? (string)Value : null;
         public double AsDouble() => Value is double d ? d : Value is int i ? i : 0;
@@ -129,7 +128,6 @@ namespace Autodesk.Revit.DB
     {
         readonly List<Parameter> _items;
         internal ParameterSet(IEnumerable<Parameter> items) { _items = items.ToList(); }
-        public bool Contains(Parameter p) => _items.Contains(p);
         public IEnumerator GetEnumerator() => _items.GetEnumerator();
     }
 }

@@ -87,7 +87,6 @@ namespace Autodesk.Revit.DB
             _status = status;
         }
 
-        public TransactionStatus Commit() { End(TransactionStatus.Committed); return _status; }
         public TransactionStatus Assimilate() { End(TransactionStatus.Committed); return _status; }
         public TransactionStatus RollBack() { End(TransactionStatus.RolledBack); return _status; }
         public void Dispose() { if (_status == TransactionStatus.Started) RollBack(); }
@@ -196,9 +195,6 @@ namespace Autodesk.Revit.DB
         public static ICollection<ElementId> CopyElements(Document sourceDocument, ICollection<ElementId> elementsToCopy,
             Document destinationDocument, Transform transform, CopyPasteOptions options) =>
             new CopyContext(sourceDocument, destinationDocument, transform).Copy(elementsToCopy);
-
-        public static ICollection<ElementId> CopyElements(Document document, ICollection<ElementId> elementsToCopy, XYZ translation) =>
-            new CopyContext(document, document, Transform.CreateTranslation(translation)).Copy(elementsToCopy);
 
 
         public static void MoveElement(Document document, ElementId elementToMove, XYZ translation) =>

@@ -12,15 +12,13 @@ namespace Autodesk.Revit.Attributes
     [AttributeUsage(AttributeTargets.Class)]
     public partial class TransactionAttribute : Attribute
     {
-        public TransactionAttribute(TransactionMode mode) { Mode = mode; }
-        public TransactionMode Mode { get; }
+        public TransactionAttribute(TransactionMode mode) { }
     }
 
     [AttributeUsage(AttributeTargets.Class)]
     public partial class RegenerationAttribute : Attribute
     {
-        public RegenerationAttribute(RegenerationOption option) { Option = option; }
-        public RegenerationOption Option { get; }
+        public RegenerationAttribute(RegenerationOption option) { }
     }
 }
 
@@ -30,7 +28,6 @@ namespace Autodesk.Revit.Exceptions
     public partial class OperationCanceledException : Exception
     {
         public OperationCanceledException() : base("The user aborted the pick operation.") { }
-        public OperationCanceledException(string message) : base(message) { }
     }
 }
 
@@ -59,11 +56,10 @@ namespace Autodesk.Revit.UI
 
     public partial class RevitCommandId
     {
-        RevitCommandId(int id, string name) { Id = id; Name = name; }
-        public int Id { get; }
+        RevitCommandId(string name) { Name = name; }
         public string Name { get; }
         public static RevitCommandId LookupPostableCommandId(PostableCommand postableCommand) =>
-            new RevitCommandId((int)postableCommand, postableCommand.ToString());
+            new RevitCommandId(postableCommand.ToString());
         public override string ToString() => Name;
     }
 
@@ -83,8 +79,7 @@ namespace Autodesk.Revit.UI
         // Everything posted (PostCommand and PostRequestForElementTypePlacement), in order; tests read and clear it.
         public static readonly List<PostedRequest> Posted = new List<PostedRequest>();
 
-        public UIApplication(ApplicationServices.Application application) { Application = application; }
-        public UIApplication(UIDocument activeDocument) : this(activeDocument.Document.Application) { ActiveUIDocument = activeDocument; }
+        public UIApplication(UIDocument activeDocument) { Application = activeDocument.Document.Application; ActiveUIDocument = activeDocument; }
         public ApplicationServices.Application Application { get; }
         public UIDocument ActiveUIDocument { get; set; }
 
@@ -145,24 +140,21 @@ namespace Autodesk.Revit.UI
     {
         public PushButtonData(string name, string text, string assemblyName, string className) : base(name, text)
         {
-            AssemblyName = assemblyName; ClassName = className;
+            ClassName = className;
         }
-        public string AssemblyName { get; set; }
         public string ClassName { get; set; }
     }
 
     public abstract partial class RibbonItem
     {
-        internal RibbonItem(RibbonItemData data) { Name = data.Name; ItemText = data.Text; ToolTip = data.ToolTip; }
+        internal RibbonItem(RibbonItemData data) { Name = data.Name; ItemText = data.Text; }
         public string Name { get; }
         public string ItemText { get; set; }
-        public string ToolTip { get; set; }
     }
 
     public partial class PushButton : RibbonItem
     {
-        internal PushButton(PushButtonData data) : base(data) { AssemblyName = data.AssemblyName; ClassName = data.ClassName; }
-        public string AssemblyName { get; set; }
+        internal PushButton(PushButtonData data) : base(data) { ClassName = data.ClassName; }
         public string ClassName { get; set; }
         public override string ToString() => $"{ItemText?.Replace("\n", " ")} -> {ClassName}";
     }
@@ -201,7 +193,6 @@ namespace Autodesk.Revit.UI
             _tabs[tabName] = new List<RibbonPanel>();
             _tabOrder.Add(tabName);
         }
-        public RibbonPanel CreateRibbonPanel(string panelName) => CreateRibbonPanel(AddInsTab, panelName);
         public RibbonPanel CreateRibbonPanel(string tabName, string panelName)
         {
             if (!_tabs.TryGetValue(tabName, out var panels)) throw new ArgumentException($"The tab {tabName} does not exist.");
@@ -210,7 +201,6 @@ namespace Autodesk.Revit.UI
             panels.Add(panel);
             return panel;
         }
-        public List<RibbonPanel> GetRibbonPanels() => GetRibbonPanels(AddInsTab);
         public List<RibbonPanel> GetRibbonPanels(string tabName) =>
             _tabs.TryGetValue(tabName, out var panels) ? panels.ToList() : throw new ArgumentException($"The tab {tabName} does not exist.");
     }
@@ -221,12 +211,6 @@ namespace Autodesk.Revit.UI.Selection
     using Autodesk.Revit.Exceptions;
 
     public enum ObjectType { Nothing = 0, Element = 1, PointOnElement = 2, Edge = 3, Face = 4 }
-
-    public interface ISelectionFilter
-    {
-        bool AllowElement(Element elem);
-        bool AllowReference(Reference reference, XYZ position);
-    }
 
     // The current selection, and picks served from answers given beforehand (AddPick...): each PickObject takes one
     // element id, each PickObjects one batch of ids, each PickPoint one point. With no answer left a pick throws
@@ -254,42 +238,32 @@ namespace Autodesk.Revit.UI.Selection
             return next;
         }
 
-        Reference ToReference(ElementId id, ISelectionFilter filter)
+        Reference ToReference(ElementId id)
         {
             var e = _doc.GetElement(id) ?? throw new InvalidOperationException($"The picked element {id} is not in the document.");
-            var r = new Reference(e);
-            if (filter != null && (!filter.AllowElement(e) || !filter.AllowReference(r, null)))
-                throw new InvalidOperationException($"The picked element {id} is not allowed by the selection filter.");
-            return r;
+            return new Reference(e);
         }
 
-        public Reference PickObject(ObjectType objectType) => PickObject(objectType, null, "");
-        public Reference PickObject(ObjectType objectType, string statusPrompt) => PickObject(objectType, null, statusPrompt);
-        public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter) => PickObject(objectType, selectionFilter, "");
-        public Reference PickObject(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
+        public Reference PickObject(ObjectType objectType, string statusPrompt)
         {
             switch (Next(statusPrompt))
             {
-                case ElementId id: return ToReference(id, selectionFilter);
-                case List<ElementId> ids when ids.Count == 1: return ToReference(ids[0], selectionFilter);
+                case ElementId id: return ToReference(id);
+                case List<ElementId> ids when ids.Count == 1: return ToReference(ids[0]);
                 case var other: throw new InvalidOperationException($"PickObject expected an element id to be picked, but the next pick is {other}.");
             }
         }
 
-        public IList<Reference> PickObjects(ObjectType objectType) => PickObjects(objectType, null, "");
-        public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt) => PickObjects(objectType, null, statusPrompt);
-        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter) => PickObjects(objectType, selectionFilter, "");
-        public IList<Reference> PickObjects(ObjectType objectType, ISelectionFilter selectionFilter, string statusPrompt)
+        public IList<Reference> PickObjects(ObjectType objectType, string statusPrompt)
         {
             switch (Next(statusPrompt))
             {
-                case ElementId id: return new List<Reference> { ToReference(id, selectionFilter) };
-                case List<ElementId> ids: return ids.Select(id => ToReference(id, selectionFilter)).ToList();
+                case ElementId id: return new List<Reference> { ToReference(id) };
+                case List<ElementId> ids: return ids.Select(id => ToReference(id)).ToList();
                 case var other: throw new InvalidOperationException($"PickObjects expected element ids to be picked, but the next pick is {other}.");
             }
         }
 
-        public XYZ PickPoint() => PickPoint("");
         public XYZ PickPoint(string statusPrompt) =>
             Next(statusPrompt) is XYZ p ? p : throw new InvalidOperationException("PickPoint expected a point to be picked.");
     }

@@ -46,7 +46,7 @@ namespace Autodesk.Revit.DB
 
     // Registrations are application-wide. When a transaction commits, each registered updater (in the order of
     // registration) whose trigger passes an element added in the transaction is executed with those elements.
-    // An updater's exception is reported on the console and kept in Failures; the commit goes on.
+    // An updater's exception is reported on the console; the commit goes on.
     public partial class UpdaterRegistry
     {
         sealed class Registration
@@ -56,13 +56,11 @@ namespace Autodesk.Revit.DB
         }
 
         static readonly List<Registration> Registrations = new List<Registration>();
-        internal static readonly List<Exception> Failures = new List<Exception>();
         UpdaterRegistry() { }
 
         static Registration Find(UpdaterId id) => Registrations.FirstOrDefault(r => r.Updater.GetUpdaterId().Equals(id));
 
-        public static void RegisterUpdater(IUpdater updater) => RegisterUpdater(updater, false);
-        public static void RegisterUpdater(IUpdater updater, bool isOptional)
+        public static void RegisterUpdater(IUpdater updater)
         {
             if (Find(updater.GetUpdaterId()) != null) throw new InvalidOperationException("An updater with this id is already registered.");
             Registrations.Add(new Registration { Updater = updater });
@@ -91,7 +89,6 @@ namespace Autodesk.Revit.DB
                 try { r.Updater.Execute(new UpdaterData(doc, ids)); }
                 catch (Exception ex)
                 {
-                    Failures.Add(ex);
                     Console.WriteLine($"[Updater] {r.Updater.GetUpdaterName()} failed: {ex.Message}");
                 }
             }

@@ -55,11 +55,6 @@ namespace Autodesk.Revit
     {
         static readonly Dictionary<Type, Func<object, object>> creators = new Dictionary<Type, Func<object, object>>();
 
-        public static void registerWrapperCreator(Type interfaceType, Func<object, object> creator)
-        {
-            lock (creators) creators[interfaceType] = creator;
-        }
-
         public static object createManagedWrapper(object managedObject, Type interfaceType)
         {
             Func<object, object> creator;

@@ -50,6 +50,25 @@ internal static partial class Module1
         return publicList;
     }
 
+    static ISet<TPublic> publicSetFromProxy<TPublic>(System.Collections.IEnumerable proxySet) where TPublic : class
+    {
+        return proxySet == null ? null : new HashSet<TPublic>(publicListFromProxy<TPublic>(proxySet));
+    }
+
+    static IDictionary<TPublic, ISet<TPublic>> publicSetDictionaryFromProxy<TProxy, TPublic>(IDictionary<TProxy, ISet<TProxy>> proxyDictionary) where TPublic : class
+    {
+        if (proxyDictionary == null)
+        {
+            return null;
+        }
+        Dictionary<TPublic, ISet<TPublic>> publicDictionary = new Dictionary<TPublic, ISet<TPublic>>(proxyDictionary.Count);
+        foreach (KeyValuePair<TProxy, ISet<TProxy>> pair in proxyDictionary)
+        {
+            publicDictionary.Add(publicFromProxy<TPublic>(pair.Key), publicSetFromProxy<TPublic>(pair.Value));
+        }
+        return publicDictionary;
+    }
+
     internal static void mvu(Autodesk.Revit.Proxy.UI.TextEditorOptionsProxy pProxyObj, ref Autodesk.Revit.UI.TextEditorOptions pPublicObj)
     {
         pPublicObj = publicFromProxy<Autodesk.Revit.UI.TextEditorOptions>(pProxyObj);
@@ -258,12 +277,12 @@ internal static partial class Module1
 
     internal static void jcr(ISet<ElementIdProxy> proxySet, ref ISet<ElementId> publicSet, _api_publictype_tag_iset __unnamed002)
     {
-        publicSet = proxySet == null ? null : new HashSet<ElementId>(publicListFromProxy<ElementId>(proxySet));
+        publicSet = publicSetFromProxy<ElementId>(proxySet);
     }
 
     internal static void mtw(ISet<FabricationPartSizeMapProxy> proxySet, ref ISet<FabricationPartSizeMap> publicSet, _api_publictype_tag_iset __unnamed002)
     {
-        publicSet = proxySet == null ? null : new HashSet<FabricationPartSizeMap>(publicListFromProxy<FabricationPartSizeMap>(proxySet));
+        publicSet = publicSetFromProxy<FabricationPartSizeMap>(proxySet);
     }
 
     internal static void mtv(ISet<ConnectorProfileTypeProxy> proxySet, ref ISet<ConnectorProfileType> publicSet, _api_publictype_tag_iset __unnamed002)
@@ -300,38 +319,12 @@ internal static partial class Module1
 
     internal static void mtt(IDictionary<ElementIdProxy, ISet<ElementIdProxy>> proxyDictionary, ref IDictionary<ElementId, ISet<ElementId>> publicDictionary, _api_publictype_tag_idictionary __unnamed002)
     {
-        if (proxyDictionary == null)
-        {
-            publicDictionary = null;
-        }
-        else
-        {
-            publicDictionary = new Dictionary<ElementId, ISet<ElementId>>(proxyDictionary.Count);
-            foreach (KeyValuePair<ElementIdProxy, ISet<ElementIdProxy>> pair in proxyDictionary)
-            {
-                ISet<ElementId> publicValue = null;
-                jcr(pair.Value, ref publicValue, default(_api_publictype_tag_iset));
-                publicDictionary.Add(publicFromProxy<ElementId>(pair.Key), publicValue);
-            }
-        }
+        publicDictionary = publicSetDictionaryFromProxy<ElementIdProxy, ElementId>(proxyDictionary);
     }
 
     internal static void mtu(IDictionary<FabricationPartSizeMapProxy, ISet<FabricationPartSizeMapProxy>> proxyDictionary, ref IDictionary<FabricationPartSizeMap, ISet<FabricationPartSizeMap>> publicDictionary, _api_publictype_tag_idictionary __unnamed002)
     {
-        if (proxyDictionary == null)
-        {
-            publicDictionary = null;
-        }
-        else
-        {
-            publicDictionary = new Dictionary<FabricationPartSizeMap, ISet<FabricationPartSizeMap>>(proxyDictionary.Count);
-            foreach (KeyValuePair<FabricationPartSizeMapProxy, ISet<FabricationPartSizeMapProxy>> pair in proxyDictionary)
-            {
-                ISet<FabricationPartSizeMap> publicValue = null;
-                mtw(pair.Value, ref publicValue, default(_api_publictype_tag_iset));
-                publicDictionary.Add(publicFromProxy<FabricationPartSizeMap>(pair.Key), publicValue);
-            }
-        }
+        publicDictionary = publicSetDictionaryFromProxy<FabricationPartSizeMapProxy, FabricationPartSizeMap>(proxyDictionary);
     }
 
     internal static void mue(IDictionary<string, LinkLoadResult> publicDictionary, ref IDictionary<string, LinkLoadResultProxy> proxyDictionary, _api_publictype_tag_idictionary __unnamed002)

@@ -57,13 +57,13 @@ static class Program
         var uidoc = new UIDocument(doc);
         foreach (string pick in args.Skip(4))
             if (pick.StartsWith("sel:"))
-                uidoc.Selection.SetElementIds(pick.Substring(4).Split('+').Select(s => new ElementId(int.Parse(s))).ToList());
+                uidoc.Selection.SetElementIds(Ids(pick.Substring(4)));
             else if (pick.Contains(','))
             {
                 var v = pick.Split(',').Select(s => double.Parse(s, CultureInfo.InvariantCulture)).ToArray();
                 uidoc.Selection.AddPick(new XYZ(v[0], v[1], v[2]));
             }
-            else uidoc.Selection.AddPicks(pick.Split('+').Select(s => new ElementId(int.Parse(s))).ToArray());
+            else uidoc.Selection.AddPicks(Ids(pick));
 
         // Команда — как её запускает Revit: если она вернула не Succeeded, всё сделанное ею отменяется.
         string commandName = args[2];
@@ -90,6 +90,9 @@ static class Program
         foreach (var (name, app, ui) in applications) Call($"{name}.OnShutdown", () => app.OnShutdown(ui));
         return 0;
     }
+
+    // Id элементов через «+».
+    static ElementId[] Ids(string text) => text.Split('+').Select(s => new ElementId(int.Parse(s))).ToArray();
 
     // Вызов приложения надстройки; исключение или не Succeeded Revit сообщает как отказ надстройки и продолжает работу.
     static void Call(string what, Func<Result> call)

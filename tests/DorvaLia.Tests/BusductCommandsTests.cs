@@ -94,12 +94,17 @@ namespace DorvaLia.Tests
             var vertical = Section(doc, L3, P(8200, 1000, 1200), P(8200, 1000, 9000));
             horizontal.ConnectorManager.Lookup(1).ConnectTo(elbow.MEPModel.ConnectorManager.Lookup(0));
             vertical.ConnectorManager.Lookup(0).ConnectTo(elbow.MEPModel.ConnectorManager.Lookup(1));
+            // коробка отбора с коротким шинопроводом 300 мм: не угловая секция, её не меняют
+            var box = Family.Create(doc, "SYNONIX_LNBR_КоробкаОтбора", BuiltInCategory.OST_DuctTerminal).AddSymbol("Стандарт");
+            box.AddConnector(XYZ.Zero, XYZ.BasisX, 0.4, 0.5); box.Activate();
+            var tap = Section(doc, L3, P(1000, 5000, 1000), P(1300, 5000, 1000));
+            doc.Create.NewFamilyInstance(P(1000, 5000, 1000), box, StructuralType.NonStructural).MEPModel.ConnectorManager.Lookup(0).ConnectTo(tap.ConnectorManager.Lookup(0));
             var data = TestRevit.CommandData(doc);
             data.Application.ActiveUIDocument.Selection.AddPick(horizontal.Id);
 
             Assert.Equal(Result.Succeeded, TestRevit.Run(new ChangeSectionCommand(), data, out _));
             // 7000 мм: 3000 + 3000 + 1000; 7800 мм разбит уровнем на 3800 (3000 + 800) и 4000 (3000 + 1000); все секции в одной трассе
-            Assert.Equal(new[] { 800d, 1000, 1000, 3000, 3000, 3000, 3000 }, All<Duct>(doc).Select(d => Mm(Axis(doc, d.Id).Length)).OrderBy(l => l));
+            Assert.Equal(new[] { 300d, 800, 1000, 1000, 3000, 3000, 3000, 3000 }, All<Duct>(doc).Select(d => Mm(Axis(doc, d.Id).Length)).OrderBy(l => l));
             Assert.Equal(7, new CollectBusductSectionsWorker(elbow).GetBusductSections().OfType<Duct>().Distinct().Count());
             Assert.Equal("SYNONIX_LNBR_СекцияУгловая Horizontal", elbow.Symbol.FamilyName + " " + elbow.Symbol.Name);
         }
@@ -145,6 +150,9 @@ namespace DorvaLia.Tests
             Level.Create(doc, 3000 / 304.8); Level.Create(doc, 6000 / 304.8);
             var ids = worker.BreakBusductByFloors(Section(doc, L3, P(0, 5000, 9000), P(0, 5000, 1000)));
             Assert.Equal(new[] { "9000-6000", "6000-3000", "3000-1000" }, ids.Select(id => $"{Mm(Axis(doc, id).GetEndPoint(0).Z)}-{Mm(Axis(doc, id).GetEndPoint(1).Z)}"));
+            // концы на одном расстоянии от начала координат: соединены части у уровня, а не концы трассы
+            var cut = worker.BreakBusductByFloors(Section(doc, L3, P(0, 7000, -4500), P(0, 7000, 4500))).Select(id => (Duct)doc.GetElement(id)).ToList();
+            Assert.Same(cut[1], cut[0].ConnectorManager.Lookup(1).AllRefs.Cast<Connector>().Single().Owner);
         }
 
         [Fact]

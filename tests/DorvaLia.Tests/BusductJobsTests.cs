@@ -177,8 +177,9 @@ namespace DorvaLia.Tests
                 var end = ((LocationCurve)pre.Location).Curve.GetEndPoint(1); var riser = end + P(0, 0, down ? -5 : 5);
                 return RotationTypeUtils.SetRotationTypeAfterVerticalRotation(pre, end, riser, riser, riser + P(dx, dy), down, inverse);
             }
-            Assert.Equal("Forward Back Left Right Right Right Left None", string.Join(" ", Turn(alongX, 10, 0), Turn(alongX, -10, 0),
-                Turn(alongX, 0, 10), Turn(alongX, 0, -10), Turn(alongY, 10, 0), Turn(alongX, 0, 10, true), Turn(alongX, 0, 10, true, true), Turn(alongX, 10, 10)));
+            Assert.Equal("Forward Back Left Right Right Right Left None Left", string.Join(" ", Turn(alongX, 10, 0), Turn(alongX, -10, 0),
+                Turn(alongX, 0, 10), Turn(alongX, 0, -10), Turn(alongY, 10, 0), Turn(alongX, 0, 10, true), Turn(alongX, 0, 10, true, true), Turn(alongX, 10, 10),
+                Turn(alongX, 0.0001, 10)));   // поворот на 89.999°
         }
 
         [Fact]
@@ -198,6 +199,10 @@ namespace DorvaLia.Tests
                 l => VerticalRotationUtils.SetDuctZeroConductorSide(doc, d, l),
                 l => DuctLess800VerticalRotationUtils.SetDuctZeroConductorSide(doc, d, l)
             }.Select(Faces));
+            // отвод "Horizontal" при спуске: у перевёрнутого шинопровода грань другая
+            var elbow = Route(doc, "Т1 630 1 0")[1];
+            string Down(bool inverseDuct) { DuctLess800VerticalRotationUtils.SetZeroConductorSide(doc, elbow, true, RotationType.Down, inverseDuct, false); return Side(elbow); }
+            Assert.Equal("Справа Слева", Down(false) + " " + Down(true));
         }
 
         [Fact]

@@ -16,11 +16,11 @@ namespace DorvaLia.Tests
     {
         const string Part = "SYNONIX_ЛотокПерегородка", Cap = "SYNONIX_ЛотокКрышка", Mount = "SYNONIX_Потолок_ATR-2023.28", Families = "CableTray/tmplt/familys/", Rfa = ".rfa";
 
-        // Уровни 0 и 10 футов, лоток SYNONIX вдоль Y на 8 футах (0.6 x 0.2), фитинг у его начала.
-        static Document Project(out CableTray tray, out FamilyInstance fitting, string coating = "HDZ", double lengthMm = 4000)
+        // Уровни 0 (или levelFeet) и 10 футов, лоток SYNONIX вдоль Y на 8 футах (0.6 x 0.2), фитинг у его начала.
+        static Document Project(out CableTray tray, out FamilyInstance fitting, string coating = "HDZ", double lengthMm = 4000, double levelFeet = 0)
         {
             var doc = new Document();
-            var level = Level.Create(doc, 0);
+            var level = Level.Create(doc, levelFeet);
             Level.Create(doc, 10);
             foreach (var flag in new[] { "SYNONIX_Перегородка", "SYNONIX_Крышка" })
                 doc.BindParameter(flag, StorageType.Integer, BuiltInCategory.OST_CableTray, BuiltInCategory.OST_CableTrayFitting);
@@ -65,18 +65,20 @@ namespace DorvaLia.Tests
             var up = CableTray.Create(doc, tray.GetTypeId(), new XYZ(1, 2, 8), new XYZ(1, 2, 12), tray.LevelId);
             up.Height = 0.3;
             fitting.MEPModel.ConnectorManager.Lookup(0).ConnectTo(up.ConnectorManager.Lookup(0));
+            var lone = CableTray.Create(doc, tray.GetTypeId(), new XYZ(20, 2, 8), new XYZ(20, 2, 12), tray.LevelId);   // вертикальный, без фитинга
+            lone.Height = 0.3;
             TestRevit.Install(Families + Part + Rfa, present: false);
             Assert.Equal(Result.Failed, Run(new CreatePartition(), doc, tray.Id));
             Assert.Contains("отсутствует", TaskDialog.Shown.Last().Text);
             Assert.Empty(Placed(doc, Part));
 
             TestRevit.Install(Families + Part + Rfa);
-            Assert.Equal(Result.Succeeded, Run(new CreatePartition(), doc, tray.Id, up.Id, fitting.Id));
-            Assert.Equal(new[] { "10П", "10П", "10" }, new Element[] { tray, up, fitting }.Select(State));
+            Assert.Equal(Result.Succeeded, Run(new CreatePartition(), doc, lone.Id, tray.Id, up.Id, fitting.Id));
+            Assert.Equal(new[] { "10П", "10П", "10П", "10" }, new Element[] { lone, tray, up, fitting }.Select(State));
             var parts = Placed(doc, Part);
-            Assert.Equal(new[] { 0.2, 0.3 }, parts.Select(p => p.LookupParameter("Высота перегородки").AsDouble()));
-            Assert.True(parts[0].GetTransform().BasisX.IsAlmostEqualTo(XYZ.BasisX));
-            Assert.True(parts[1].GetTransform().BasisX.IsAlmostEqualTo(-XYZ.BasisY));   // на вертикальном лотке повёрнута
+            Assert.Equal(new[] { 0.3, 0.2, 0.3 }, parts.Select(p => p.LookupParameter("Высота перегородки").AsDouble()));
+            Assert.True(parts[1].GetTransform().BasisX.IsAlmostEqualTo(XYZ.BasisX));
+            Assert.All(new[] { parts[0], parts[2] }, p => Assert.True(p.GetTransform().BasisX.IsAlmostEqualTo(-XYZ.BasisY)));   // на вертикальном лотке повёрнута
         }
 
         [Fact]
@@ -84,8 +86,10 @@ namespace DorvaLia.Tests
         {
             var doc = Project(out var tray, out _, "SZ");
             TestRevit.Install(Families + Part + Rfa);
-            Run(new CreatePartition(), doc, tray.Id);
+            var other = CableTray.Create(doc, CableTrayType.Create(doc, "SYNONIX_Листовой_Перфорированный_ЛП_ZN_ZN").Id, new XYZ(5, 0, 8), new XYZ(9, 0, 8), tray.LevelId);
+            Assert.Equal(Result.Cancelled, Run(new CreatePartition(), doc, tray.Id, other.Id));   // покрытия ZN в семействе нет
             Assert.Equal("SZ", Assert.Single(Placed(doc, Part)).Symbol.Name);
+            Assert.Contains("типоразмера", TaskDialog.Shown.Last().Text);
         }
 
         [Fact]
@@ -134,7 +138,7 @@ namespace DorvaLia.Tests
         [Fact]
         public void Mounting_LoadsHdzMount_PlacesCentredTurnedMounts_RefusesSameLevel()
         {
-            var doc = Project(out var tray, out _);
+            var doc = Project(out var tray, out _, levelFeet: 4);   // до потолка (10 футов) от отметки лотка, а не от его смещения
             TestRevit.Install(Families + "mounts/" + Mount + Rfa);
             var vm = Vm(doc);
             var symbol = new DownloadDefaultMountWorker(TestRevit.CommandData(doc), vm).DownloadMount();

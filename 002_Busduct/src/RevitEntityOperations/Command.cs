@@ -23,7 +23,7 @@ namespace DorvaLia
 
             var filter = new FilteredElementCollector(doc)
                 .WhereElementIsNotElementType()
-                .OfCategory(BuiltInCategory.INVALID)
+                .OfCategory(BuiltInCategory.OST_Walls)
                 .OfClass(typeof(Wall));
 
             foreach (Element element in filter)

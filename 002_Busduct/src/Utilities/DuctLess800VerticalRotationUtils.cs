@@ -97,7 +97,7 @@ namespace DorvaLia.Busduct.Utilities
 
                 case RotationType.Down:
                     if (isInverseDuct)
-                        return isLeft ? "N_Грань_Справа" : "N_Грань_Слева";
+                        return isLeft ? "N_Грань_Слева" : "N_Грань_Справа";
 
                     return isLeft ? "N_Грань_Справа" : "N_Грань_Слева";
 

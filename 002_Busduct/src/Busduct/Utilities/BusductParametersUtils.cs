@@ -26,7 +26,7 @@ namespace DorvaLia.Busduct.Utilities
 
             var amper = busductParameterList
                           .FirstOrDefault(p => p.Definition.Name == "synonix_ток")?
-                          .AsValueString()
+                          .AsValueString()?
                           .Split(' ')
                           .FirstOrDefault()
                         ?? string.Empty;

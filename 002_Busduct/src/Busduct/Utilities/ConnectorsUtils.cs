@@ -97,7 +97,7 @@ namespace DorvaLia.Busduct.Utilities
         {
             return firstConnectors
                 .Concat(secondConnectors)
-                .GroupBy(connector => Math.Round(connector.Origin.GetLength(), 3))
+                .GroupBy(connector => (Math.Round(connector.Origin.X, 3), Math.Round(connector.Origin.Y, 3), Math.Round(connector.Origin.Z, 3)))
                 .FirstOrDefault(group => group.Count() > 1)?
                 .ToList();
         }

@@ -62,7 +62,7 @@ namespace DorvaLia.Busduct.Workers {
             var notStandardFamilies = new FilteredElementCollector(_document)
                 .OfClass(typeof(FamilyInstance))
                 .OfType<FamilyInstance>()
-                .Where(family => family.Symbol.Name != "SYNONIX_LNBR_СекцияУгловая_Нестандарт")
+                .Where(family => family.Symbol.FamilyName == "SYNONIX_LNBR_СекцияУгловая")
                 .ToList();
 
             if (!notStandardFamilies.Any()) return;

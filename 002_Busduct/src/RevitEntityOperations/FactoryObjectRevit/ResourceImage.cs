@@ -7,10 +7,11 @@ namespace DorvaLia
     {
         public static BitmapImage GetIcon(string name)
         {
-            System.IO.Stream Stream = ResourceAssembly.GetAssembly()
+            using System.IO.Stream Stream = ResourceAssembly.GetAssembly()
                 .GetManifestResourceStream(ResourceAssembly.GetNamespace() + "Images.Icons." + name);
             BitmapImage image = new BitmapImage();
             image.BeginInit();
+            image.CacheOption = BitmapCacheOption.OnLoad; // читаем поток сразу, чтобы его можно было закрыть
             image.StreamSource = Stream;
             image.EndInit();
             return image;

@@ -82,6 +82,7 @@ namespace DorvaLia
                         typeHeight = pickedElement.get_Parameter(SizeBuiltInParameter).AsDouble();
                         start = (pickedElement.Location as LocationCurve).Curve.GetEndPoint(0);
                         end = (pickedElement.Location as LocationCurve).Curve.GetEndPoint(1);
+                        fittingElement = null; // фитинг только этого лотка
 
                         IList<Connector> connectors = pickedElement.ConnectorManager.Connectors.Cast<Connector>().ToList();
                         foreach (var item in connectors)
@@ -102,6 +103,8 @@ namespace DorvaLia
                                 partitionType = doc.GetElement(partitionFamily.GetFamilySymbolIds().Where(a => doc.GetElement(a).Name == "HDZ").First()) as FamilySymbol;
                             else if (type == "RAL")
                                 partitionType = doc.GetElement(partitionFamily.GetFamilySymbolIds().Where(a => doc.GetElement(a).Name == "RAL").First()) as FamilySymbol;
+                            else
+                                throw new InvalidOperationException(type); // типоразмера для этого покрытия нет
                         }
                         catch
                         {
@@ -122,8 +125,11 @@ namespace DorvaLia
                             ReferencePoint point1 = doc.GetElement(reference_elementID.Last()) as ReferencePoint;
                             if (Math.Round(start.X, 3) == Math.Round(end.X, 3) && Math.Round(start.Y, 3) == Math.Round(end.Y, 3))
                             {
-                                point0.SetCoordinateSystem((fittingElement as Instance).GetTransform());
-                                point1.SetCoordinateSystem((fittingElement as Instance).GetTransform());
+                                if (fittingElement is Instance fitting) // у лотка без фитинга точки остаются в своей системе координат
+                                {
+                                    point0.SetCoordinateSystem(fitting.GetTransform());
+                                    point1.SetCoordinateSystem(fitting.GetTransform());
+                                }
 
                                 point0.Position = start;
                                 point1.Position = end;

@@ -58,13 +58,13 @@ namespace DorvaLia.NewCableTray.Workers
 
                 trayWidth = cableTray.get_Parameter(BuiltInParameter.RBS_CABLETRAY_WIDTH_PARAM).AsDouble();
                 trayHeight = cableTray.get_Parameter(BuiltInParameter.RBS_CABLETRAY_HEIGHT_PARAM).AsDouble();
-                trayOffset = cableTray.get_Parameter(BuiltInParameter.RBS_OFFSET_PARAM).AsDouble();
+                trayOffset = cableTray.get_Parameter(BuiltInParameter.RBS_OFFSET_PARAM).AsDouble() + cableTray.ReferenceLevel.Elevation; // отметка лотка: смещение от его уровня и отметка уровня
 
                 if (upLevel != level)
                 {
                     Level ceilingLevel = new FilteredElementCollector(doc)
                         .OfClass(typeof(Level))
-                        .Where(lvl => lvl.Name.Contains(upLevel))
+                        .Where(lvl => lvl.Name == upLevel)
                         .First() as Level;
                     double ceilingElevation = ceilingLevel.Elevation;
                     if (ceilingElevation > trayOffset)

@@ -29,7 +29,7 @@ namespace DorvaLia.Busduct.Utilities
 
             Vector secondaryVector = new Vector(point.X - firstPoint.X, point.Y - firstPoint.Y);
 
-            double angle = Math.Round(Math.Abs(Vector.AngleBetween(primaryVector, secondaryVector)));
+            double angle = Math.Round(Math.Abs(Vector.AngleBetween(primaryVector, secondaryVector))); // до целых градусов: у точек есть погрешность
 
             switch (angle)
             {

@@ -1,5 +1,5 @@
 // Stands in for Microsoft.VisualBasic's TextFieldParser (namespace Microsoft.VisualBasic.FileIO), which Mono lacks.
-// Written from its one caller, DorvaLia's ReadTables (Read_from_csv.cs): open a file in a given encoding,
+// Written from its one caller, DorvaLia's ReadTables (ReadTables.cs): open a file in a given encoding,
 // delimited fields only, SetDelimiters, EndOfData, ReadFields, Dispose. As the original does by default:
 // blank lines are skipped, spaces and tabs around a field are trimmed, a field may be enclosed in double
 // quotes (a doubled "" inside stands for one ", and the quoted field may run over line ends).

@@ -34,11 +34,11 @@ namespace DorvaLia.Busduct.Commands
             try
             {
                 UIDocument uiDocument = commandData.Application.ActiveUIDocument;
-                bool isSelectedBusductParmetetersReceived = 
+                bool isSelectedBusductParametersReceived = 
                     TryGetBusductParameters(uiDocument,
                                             out Element selectedBusduct,
                                             out List<Parameter> selectedBusductParameters);
-                if (!isSelectedBusductParmetetersReceived)
+                if (!isSelectedBusductParametersReceived)
                 {
                     return Result.Failed;
                 }

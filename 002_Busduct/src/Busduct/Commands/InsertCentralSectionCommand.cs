@@ -35,7 +35,7 @@ namespace DorvaLia.Busduct.Commands
 
                 if (centralSectionFamilySymbol == null)
                 {
-                    message = $"Не забудьте загрузить элементы шинопровода (нажмите кнопку \"Загрузить\").";
+                    message = "Не забудьте загрузить элементы шинопровода (нажмите кнопку \"Загрузить\").";
                     TaskDialog.Show("Ошибка", "Ошибка вставки центральной секции:\n" +
                                               $"{message}");
                     return Result.Cancelled;

@@ -10,7 +10,7 @@ namespace DorvaLia.Busduct.Extensions
         /// <summary>
         /// Перевод футов в миллиметры с округлением
         /// </summary>
-        public static double RoundToMeters(this double feet, int digits = 0)
+        public static double RoundToMillimeters(this double feet, int digits = 0)
         {
             return Math.Round(feet * 304.8, digits);
         }

@@ -39,7 +39,7 @@ namespace DorvaLia.Busduct.Utilities
             .FirstOrDefault(p => p.Definition.Name == "synonix_length")?
             .AsString() ?? string.Empty;
 
-            var materialsCopus = busductParameterList
+            var materialCorpus = busductParameterList
             .FirstOrDefault(p => p.Definition.Name == "synonix_материал-корпус")?
             .AsString() ?? string.Empty;
 
@@ -49,18 +49,16 @@ namespace DorvaLia.Busduct.Utilities
 
             var zeroConductorSide = GetZeroConductorSide(busductParameterList);
 
-            var result = new BusductParameters
+            return new BusductParameters
             {
                 Amper = amper,
                 CountWire = countWire,
                 Length = length,
-                Material = materialsCopus,
+                Material = materialCorpus,
                 TypeSection = typeSection,
                 ZeroConductorSide = zeroConductorSide,
                 BusductName = name
             };
-
-            return result;
         }
 
         /// <summary>

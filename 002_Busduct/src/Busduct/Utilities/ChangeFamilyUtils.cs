@@ -33,13 +33,13 @@ namespace DorvaLia.Busduct.Utilities
         /// <summary>
         /// Метод возвращает ширину секции шинопровода элемента
         /// </summary>
-        /// <param name="length">Длина секции</param>
+        /// <param name="width">Ширина секции</param>
         /// <param name="isHorizontal">Горизонтальное расположение</param>
-        public static double GetCurrentWidth(double length, bool isHorizontal)
+        public static double GetCurrentWidth(double width, bool isHorizontal)
         {
-            var meters = length.RoundToMeters();
+            var millimeters = width.RoundToMillimeters();
 
-            var hint = meters switch
+            return millimeters switch
             {
                 112d => 280 + (isHorizontal ? 40 : 0),
                 122d => 290 + (isHorizontal ? 30 : 0),
@@ -53,8 +53,6 @@ namespace DorvaLia.Busduct.Utilities
                 643d => 550 + (isHorizontal ? -250 : 0),
                 _ => throw new ArgumentException("Поле с указанием тока оказалось пустым!")
             };
-
-            return hint;
         }
 
         /// <summary>
@@ -70,9 +68,8 @@ namespace DorvaLia.Busduct.Utilities
                 .ToList();
 
             var busductUpdaterHelper = new BusductUpdaterHelper(parametersBusductInitialSection);
-            var orientationParam = busductUpdaterHelper.CreateOrientationParameter();
 
-            return orientationParam;
+            return busductUpdaterHelper.CreateOrientationParameter();
         }
     }
 }

@@ -50,9 +50,9 @@ namespace DorvaLia.Busduct.Utilities
         /// <returns>Номер грани для закрашивания</returns>
         private static int GetPaintingBorderNumber(Duct duct, bool isLeft)
         {
-            var isVertical = duct.Height > duct.Width;
+            var isHorizontal = duct.Height > duct.Width;
 
-            if (isVertical)
+            if (isHorizontal)
                 return isLeft ? 2 : 4;
             return isLeft ? 5 : 3;
         }
@@ -69,9 +69,9 @@ namespace DorvaLia.Busduct.Utilities
             RotationType rotationType,
             bool isInverse)
         {
-            var isVertical = family.Symbol.Name == "Horizontal";
+            var isHorizontal = family.Symbol.Name == "Horizontal";
 
-            if (isVertical)
+            if (isHorizontal)
             {
                 switch (rotationType)
                 {

@@ -69,11 +69,9 @@ namespace DorvaLia.Busduct.Utilities
                     facesWithIntersectionPoints.Add(face, intersection);
             }
 
-            PlanarFace region = facesWithIntersectionPoints.Any() ? facesWithIntersectionPoints.OrderBy(p => p.Value.Distance).First().Key : null;
+            PlanarFace closestFace = facesWithIntersectionPoints.Any() ? facesWithIntersectionPoints.OrderBy(p => p.Value.Distance).First().Key : null;
 
-            PlanarFace result = region?.FaceNormal.IsAlmostEqualTo(connector.Direction) == false ? faces.FirstOrDefault(f => f.FaceNormal.IsAlmostEqualTo(connector.Direction)) : region;
-
-            return result;
+            return closestFace?.FaceNormal.IsAlmostEqualTo(connector.Direction) == false ? faces.FirstOrDefault(f => f.FaceNormal.IsAlmostEqualTo(connector.Direction)) : closestFace;
         }
 
         /// <summary>

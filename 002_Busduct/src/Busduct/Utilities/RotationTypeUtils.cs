@@ -19,11 +19,11 @@ namespace DorvaLia.Busduct.Utilities
         {
             LocationCurve locationCurve = (LocationCurve)preRotationDuct.Location;
 
-            XYZ PrimaryStartPoint = locationCurve.Curve.GetEndPoint(0);
-            XYZ primaryStartPoint = new XYZ(Math.Round(PrimaryStartPoint.X, 3), Math.Round(PrimaryStartPoint.Y, 3), Math.Round(PrimaryStartPoint.Z, 3));
+            XYZ curveStartPoint = locationCurve.Curve.GetEndPoint(0);
+            XYZ primaryStartPoint = new XYZ(Math.Round(curveStartPoint.X, 3), Math.Round(curveStartPoint.Y, 3), Math.Round(curveStartPoint.Z, 3));
 
-            XYZ PrimaryEndPoint = locationCurve.Curve.GetEndPoint(1);
-            XYZ primaryEndPoint = new XYZ(Math.Round(PrimaryEndPoint.X, 3), Math.Round(PrimaryEndPoint.Y, 3), Math.Round(PrimaryEndPoint.Z, 3));
+            XYZ curveEndPoint = locationCurve.Curve.GetEndPoint(1);
+            XYZ primaryEndPoint = new XYZ(Math.Round(curveEndPoint.X, 3), Math.Round(curveEndPoint.Y, 3), Math.Round(curveEndPoint.Z, 3));
 
             Vector primaryVector = new Vector(primaryEndPoint.X - primaryStartPoint.X, primaryEndPoint.Y - primaryStartPoint.Y);
 

@@ -29,18 +29,18 @@ namespace DorvaLia.Busduct.Workers {
             var defaultOrientation = true;
             var orientationList = new List<OrientationFamily>();
             foreach (var family in allFamilyInstances) {
-                if (family.Symbol.FamilyName.Contains($"ADSK_Переходник"))
+                if (family.Symbol.FamilyName.Contains("ADSK_Переходник"))
                     defaultOrientation = !defaultOrientation;
                 if (family.Symbol.FamilyName != "SYNONIX_LNBR_СекцияУгловая_Условная") continue;
                 var connectors = family.MEPModel.ConnectorManager.Connectors.OfType<Connector>().ToList();
                 var firstConnector = connectors.FirstOrDefault();
                 var lastConnector = connectors.LastOrDefault();
-                var originFirstConnector = firstConnector?.Origin.Z.RoundToMeters(3);
-                var originLastConnector = lastConnector?.Origin.Z.RoundToMeters(3);
+                var originFirstConnector = firstConnector?.Origin.Z.RoundToMillimeters(3);
+                var originLastConnector = lastConnector?.Origin.Z.RoundToMillimeters(3);
 
                 var typeOrientation = originFirstConnector == originLastConnector ? "Horizontal" : "Vertical";
-                if (_height.RoundToMeters(3) == 140 && defaultOrientation ||
-                    _height.RoundToMeters(3) != 140 && !defaultOrientation) {
+                if (_height.RoundToMillimeters(3) == 140 && defaultOrientation ||
+                    _height.RoundToMillimeters(3) != 140 && !defaultOrientation) {
                     typeOrientation = typeOrientation == "Horizontal" ? "Vertical" : "Horizontal";
                 }
 
@@ -58,7 +58,7 @@ namespace DorvaLia.Busduct.Workers {
         }
 
         public void ChangeSizeFamilies() {
-            var currentWidth = _width.RoundToMeters(3) == 140 ? _height : _width;
+            var currentWidth = _width.RoundToMillimeters(3) == 140 ? _height : _width;
             var notStandardFamilies = new FilteredElementCollector(_document)
                 .OfClass(typeof(FamilyInstance))
                 .OfType<FamilyInstance>()
@@ -77,13 +77,13 @@ namespace DorvaLia.Busduct.Workers {
                     continue;
                 }
 
-                var orientation = family.Name == "Horizontal";
-                var lengthFamily = ChangeFamilyUtils.GetCurrentWidth(currentWidth, orientation) / 304.8;
-                var cloudConnectedDucts = family.GetConnectedDuctsToElbow().OfType<Duct>().ToList();
-                var shortDucts = cloudConnectedDucts
-                    .Where(duct => ((duct.Location as LocationCurve)!.Curve.Length + lengthFamily).RoundToMeters(3) <=
+                var isHorizontal = family.Name == "Horizontal";
+                var lengthFamily = ChangeFamilyUtils.GetCurrentWidth(currentWidth, isHorizontal) / 304.8;
+                var connectedDucts = family.GetConnectedDuctsToElbow().OfType<Duct>().ToList();
+                var shortDucts = connectedDucts
+                    .Where(duct => ((duct.Location as LocationCurve)!.Curve.Length + lengthFamily).RoundToMillimeters(3) <=
                                    1000 &&
-                                   (duct.Location as LocationCurve)!.Curve.Length.RoundToMeters(3) <= 500)
+                                   (duct.Location as LocationCurve)!.Curve.Length.RoundToMillimeters(3) <= 500)
                     .ToList();
 
                 ChangeSizeAndTypeFamily(shortDucts, family, elbowFamily, familyConnectors, lengthFamily);
@@ -118,7 +118,7 @@ namespace DorvaLia.Busduct.Workers {
                 var ductConnectors = shortDucts[i].ConnectorManager.Connectors.OfType<Connector>()
                     .ToList();
                 var lengthFamilyAndDuct = lengthFamily + shortDuctsLength[i];
-                var neighborElement = familyConnectors.SelectMany(connector => connector.AllRefs.OfType<Connector>()
+                var neighborElementIds = familyConnectors.SelectMany(connector => connector.AllRefs.OfType<Connector>()
                         .Select(ductConnector => ductConnector.Owner)
                         .Where(element => element is Duct or FamilyInstance))
                     .Select(element => element.Id).ToList();
@@ -127,9 +127,9 @@ namespace DorvaLia.Busduct.Workers {
                 var originConnectorNeighbor = neighborConnectors?.FirstOrDefault()?.Origin;
                 var originConnectorChange =
                     GetStartConnectorOrigin(family, shortDucts[i], familySymbol, lengthFamilyAndDuct);
-                var originConnectorCloud = originConnectorChange.DistanceTo(originConnectorNeighbor) < 1 ? "Длина_C" : "Длина_D";
+                var lengthParameterName = originConnectorChange.DistanceTo(originConnectorNeighbor) < 1 ? "Длина_C" : "Длина_D";
 
-                SetNewValueParameter(family, familySymbol, shortDucts[i], neighborElement, originConnectorCloud,
+                SetNewValueParameter(family, familySymbol, shortDucts[i], neighborElementIds, lengthParameterName,
                     lengthFamilyAndDuct);
             }
         }
@@ -164,21 +164,21 @@ namespace DorvaLia.Busduct.Workers {
         }
 
         private void SetNewValueParameter(FamilyInstance family, Element familySymbol, Element duct,
-            List<ElementId> neighborElement, string parameterName, double newLength) {
+            List<ElementId> neighborElementIds, string parameterName, double newLength) {
             using (var transaction = new Transaction(_document)) {
                 transaction.Start("Update parameter side");
                 _document.Delete(duct.Id);
                 family.ChangeTypeId(familySymbol.Id);
                 var parameters = family.Parameters.OfType<Parameter>();
-                var cloudParameter = parameters.FirstOrDefault(parameter => parameter.Definition.Name.Contains(parameterName));
+                var lengthParameter = parameters.FirstOrDefault(parameter => parameter.Definition.Name.Contains(parameterName));
 
-                cloudParameter?.Set(newLength);
+                lengthParameter?.Set(newLength);
                 transaction.Commit();
             }
 
             using (var transaction = new Transaction(_document)) {
                 transaction.Start("Connect in one system");
-                neighborElement.Add(family.Id);
+                neighborElementIds.Add(family.Id);
                 var boundingBox = family.get_BoundingBox(null);
                 var outline = new Outline(boundingBox.Min, boundingBox.Max);
                 var filter = new BoundingBoxIntersectsFilter(outline);
@@ -190,8 +190,8 @@ namespace DorvaLia.Busduct.Workers {
                     .ToList();
 
                 var intersectingFamilies = intersectingElements.Select(element => element.Id);
-                var connectorId = intersectingFamilies.Except(neighborElement).FirstOrDefault();
-                ConnectorsUtils.JoinInOneSystem(_document, new List<ElementId> { family.Id, connectorId });
+                var newNeighborId = intersectingFamilies.Except(neighborElementIds).FirstOrDefault();
+                ConnectorsUtils.JoinInOneSystem(_document, new List<ElementId> { family.Id, newNeighborId });
 
                 transaction.Commit();
             }

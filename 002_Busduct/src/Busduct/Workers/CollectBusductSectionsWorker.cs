@@ -5,13 +5,13 @@ using Autodesk.Revit.DB.Mechanical;
 
 namespace DorvaLia.Busduct.Workers {
     public class CollectBusductSectionsWorker {
-        private readonly List<Element> _busductSectionIds;
+        private readonly List<Element> _busductSections;
         private readonly List<ElementId> _collectedSectionIds;
         private readonly Element _element;
 
         public CollectBusductSectionsWorker(Element element) {
             _element = element;
-            _busductSectionIds = new List<Element> { _element };
+            _busductSections = new List<Element> { _element };
             _collectedSectionIds = new List<ElementId>();
         }
 
@@ -24,12 +24,11 @@ namespace DorvaLia.Busduct.Workers {
                 CollectBusductSectionIds((FamilyInstance)_element);
 
 
-            return _busductSectionIds.ToList();
+            return _busductSections.ToList();
         }
 
         private void CollectBusductSectionIds(Duct duct) {
-            var ductId = duct.Id;
-            _collectedSectionIds.Add(ductId);
+            _collectedSectionIds.Add(duct.Id);
             foreach (var connector in duct.ConnectorManager.Connectors.Cast<Connector>()) {
                 var allRefs = connector.AllRefs.Cast<Connector>();
                 var connectedConnectors = allRefs.Where(c =>
@@ -41,7 +40,7 @@ namespace DorvaLia.Busduct.Workers {
                     .Select(c => c.Owner)
                     .Where(e => e is Duct or FamilyInstance);
 
-                _busductSectionIds.AddRange(connectedElements);
+                _busductSections.AddRange(connectedElements);
 
                 foreach (var connectedConnector in connectedConnectors)
                     if (connectedConnector.Owner.GetType() == typeof(Duct))
@@ -52,8 +51,7 @@ namespace DorvaLia.Busduct.Workers {
         }
 
         private void CollectBusductSectionIds(FamilyInstance familyInstance) {
-            var familyId = familyInstance.Id;
-            _collectedSectionIds.Add(familyId);
+            _collectedSectionIds.Add(familyInstance.Id);
             var connectors = familyInstance.MEPModel.ConnectorManager.Connectors.Cast<Connector>();
 
             foreach (var connector in connectors) {
@@ -66,7 +64,7 @@ namespace DorvaLia.Busduct.Workers {
                     .Select(c => c.Owner)
                     .Where(e => e is Duct or FamilyInstance);
 
-                _busductSectionIds.AddRange(connectedElements);
+                _busductSections.AddRange(connectedElements);
 
                 foreach (var connectedConnector in connectedConnectors)
                     if (connectedConnector.Owner.GetType() == typeof(Duct))

@@ -45,7 +45,6 @@ namespace DorvaLia.Busduct.Workers
                 var endPoint = new XYZ(10000.1, 10000, 10000);
                 var duct = Duct.Create(doc, busduct.SystemTypeId, busduct.TypeBusductId, busduct.CurrentLevel.Id, startPoint, endPoint);
 
-                var createBusducElementId = duct.Id;
                 ////Установка смещения воздуховода от уровня
                 duct.LevelOffset = Convert.ToDouble(_busductCreateVm.SelectedHeight) / 304.8;
                 duct.get_Parameter(BuiltInParameter.RBS_CURVE_WIDTH_PARAM).Set(Convert.ToDouble(busduct.IsEdge ? busduct.Width : busduct.Height) / 304.8);
@@ -59,7 +58,7 @@ namespace DorvaLia.Busduct.Workers
 
                 t.Commit();
 
-                return createBusducElementId;
+                return duct.Id;
             }
         }
 
@@ -69,12 +68,11 @@ namespace DorvaLia.Busduct.Workers
         private static string GenerateArticle(BusductCreateVM busductCreateVm)
         {
             var ampWithZeroLength = busductCreateVm.SelectedAmper.Length < 4 ? "0" + busductCreateVm.SelectedAmper : busductCreateVm.SelectedAmper;
-            var wireWithZeroLength = busductCreateVm.SelectedCountWire == "2L+PE" ? "2" : "4";
+            var wireKey = busductCreateVm.SelectedCountWire == "2L+PE" ? "2" : "4";
             var materialKey = busductCreateVm.SelectedMaterial == "Алюминиевый корпус" ? "2" : "3";
-            var tipeSectionKey = busductCreateVm.SelectedTypeSection == "Транспортировочная секция" ? "F" : "D";
+            var typeSectionKey = busductCreateVm.SelectedTypeSection == "Транспортировочная секция" ? "F" : "D";
 
-            var article = "LB-" + ampWithZeroLength + "A" + wireWithZeroLength + "-" + materialKey + "5-" + tipeSectionKey + "-S";
-            return article;
+            return "LB-" + ampWithZeroLength + "A" + wireKey + "-" + materialKey + "5-" + typeSectionKey + "-S";
         }
 
         /// <summary>
@@ -83,9 +81,8 @@ namespace DorvaLia.Busduct.Workers
         /// <returns></returns>
         private string GetCurrentTypeName()
         {
-            var typeBusduckName = _busductCreateVm.SelectedTypeSection == "Распределительная секция" ? "RS" : "TR";
-            var finalTypeName = "SYNONIX_SH_SP_" + typeBusduckName + "_L3";
-            return finalTypeName;
+            var typeSectionKey = _busductCreateVm.SelectedTypeSection == "Распределительная секция" ? "RS" : "TR";
+            return "SYNONIX_SH_SP_" + typeSectionKey + "_L3";
         }
 
         /// <summary>
@@ -118,8 +115,7 @@ namespace DorvaLia.Busduct.Workers
 
             string typeBusductName = GetCurrentTypeName();
             var ductTypes = new FilteredElementCollector(doc).OfClass(typeof(DuctType)).WhereElementIsElementType().ToList();
-            var typeBusduct = ductTypes.FirstOrDefault(type => type.Name == typeBusductName);
-            return typeBusduct;
+            return ductTypes.FirstOrDefault(type => type.Name == typeBusductName);
         }
 
         private ElementId GetSystemTypeId()
@@ -139,11 +135,10 @@ namespace DorvaLia.Busduct.Workers
 
             if (busductType is null)
             {
-                string message = "Не забудьте загрузить элементы шинопровода (нажмите кнопку \"Загрузить\").";
-                throw new Exception(message);
+                throw new Exception("Не забудьте загрузить элементы шинопровода (нажмите кнопку \"Загрузить\").");
             }
 
-            var busduct = new Models.Busduct()
+            return new Models.Busduct()
             {
                 Height = "140", ////постоянное значение для всех секций шинопровода
                 Width = GetCurrentWidth(),
@@ -158,7 +153,6 @@ namespace DorvaLia.Busduct.Workers
                 TypeBusductId = busductType.Id,
                 TypeBusductName = busductType.Name
             };
-            return busduct;
         }
 
         /// <summary>
@@ -167,8 +161,7 @@ namespace DorvaLia.Busduct.Workers
         private Element SetCurrentLevel()
         {
             ////Ищем уровень по заданному имени.
-            var currentLevel = _allLevels.FirstOrDefault(level => level.Name == _busductCreateVm.SelectedLevel);
-            return currentLevel;
+            return _allLevels.FirstOrDefault(level => level.Name == _busductCreateVm.SelectedLevel);
         }
 
         /// <summary>
@@ -180,9 +173,9 @@ namespace DorvaLia.Busduct.Workers
 
             //Включаем у воздуховода - шинопровода окантовку и сторону подключения.
             var parameterName = "synonix_N_" + busductCreateVm.SelectedSideWire.ToLower();
-            var parameterText = parameters.FirstOrDefault(parameter => parameter.Definition.Name == parameterName);
+            var sideParameter = parameters.FirstOrDefault(parameter => parameter.Definition.Name == parameterName);
             parameters.ForEach(parameter => parameter.Set(0));
-            parameterText?.Set(1);
+            sideParameter?.Set(1);
 
             //Устанавливаем у воздуховода - шинопровода длину.
             var parameterLength = element.LookupParameter("synonix_length");

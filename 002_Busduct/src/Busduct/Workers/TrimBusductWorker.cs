@@ -22,7 +22,7 @@ namespace DorvaLia.Busduct.Workers
         /// </summary>
         public List<ElementId> BreakBusductByFloors(Duct originalDuct)
         {
-            List<ElementId> duct4ChangeIType = new List<ElementId>();
+            List<ElementId> brokenDuctIds = new List<ElementId>();
             var levels = GetLevelsForBusduct(originalDuct);
 
             foreach (var level in levels)
@@ -40,21 +40,21 @@ namespace DorvaLia.Busduct.Workers
                 double endPointZ = endPoint?.Z ?? double.NegativeInfinity;
 
                 ////Округляем до тысячных значения Н.у.а. участка воздуховода и его уровня
-                bool condition1Bool = Math.Round(startPointZ, 3) < Math.Round(levelElevation, 3);
-                bool condition2Bool = Math.Round(endPointZ, 3) > Math.Round(levelElevation, 3);
-                if ((condition1Bool && condition2Bool) || Math.Round(startPointZ, 3) > Math.Round(levelElevation, 3) && Math.Round(endPointZ, 3) < Math.Round(levelElevation, 3))
+                bool startsBelowLevel = Math.Round(startPointZ, 3) < Math.Round(levelElevation, 3);
+                bool endsAboveLevel = Math.Round(endPointZ, 3) > Math.Round(levelElevation, 3);
+                if ((startsBelowLevel && endsAboveLevel) || Math.Round(startPointZ, 3) > Math.Round(levelElevation, 3) && Math.Round(endPointZ, 3) < Math.Round(levelElevation, 3))
                 {
                     double scalingFactor = (levelElevation - startPointZ) / (endPointZ - startPointZ);
                     //Вычисляем точку пересечения уровня и воздуховода
-                    var direction = startPoint + scalingFactor * (endPoint - startPoint);
+                    var intersectionPoint = startPoint + scalingFactor * (endPoint - startPoint);
                     //Разбиваем воздуховод в вычисленной точке
-                    duct4ChangeIType.Add(MechanicalUtils.BreakCurve(_document, currentDuct.Id, direction));
+                    brokenDuctIds.Add(MechanicalUtils.BreakCurve(_document, currentDuct.Id, intersectionPoint));
                 }
             }
-            duct4ChangeIType.Add(originalDuct.Id);
+            brokenDuctIds.Add(originalDuct.Id);
 
-            ConnectorsUtils.JoinInOneSystem(_document, duct4ChangeIType);
-            return duct4ChangeIType;
+            ConnectorsUtils.JoinInOneSystem(_document, brokenDuctIds);
+            return brokenDuctIds;
         }
         
         /// <summary>
@@ -69,19 +69,19 @@ namespace DorvaLia.Busduct.Workers
             ////Узнаем имя установленного типа шинопровода
             var typeName = currentDuct.Name;
             ////Вычисляем длину первого воздуховода
-            var firstDuctLengthMeters = typeName.Contains("L3") ? 3000d : 4000d;
+            var firstDuctLengthMillimeters = typeName.Contains("L3") ? 3000d : 4000d;
             ////Получаем кривую линию и её длину
             Curve locationCurve = ((currentDuct.Location) as LocationCurve)?.Curve;
             var originalCurveLength = locationCurve?.Length ?? 0d;
 
             ////Уточнение, на сколько должен округлить плагин длину оригинального шинопровода
             
-            var roundedOriginalCurveDouble1 = originalCurveLength.RoundToMeters(3);
+            var roundedOriginalLength = originalCurveLength.RoundToMillimeters(3);
             ////Если длина оригинального шинопровода не больше длины первого куска, разбиение не требуется
-            if (roundedOriginalCurveDouble1 <= firstDuctLengthMeters) return new List<ElementId>();
+            if (roundedOriginalLength <= firstDuctLengthMillimeters) return new List<ElementId>();
 
-            double ductLength = firstDuctLengthMeters / 304.8;
-            var numberOfDucts = (int)Math.Ceiling(304.8 * originalCurveLength / firstDuctLengthMeters);
+            double ductLength = firstDuctLengthMillimeters / 304.8;
+            var numberOfDucts = (int)Math.Ceiling(304.8 * originalCurveLength / firstDuctLengthMillimeters);
 
             //Начальная и конечная точки, направление; в нулевой индекс добавляем первую точку разбиения.
             XYZ startPoint = locationCurve?.GetEndPoint(0);
@@ -96,7 +96,7 @@ namespace DorvaLia.Busduct.Workers
             
             for (int i = 1; i < numberOfDucts; i++)
             {
-                double value = locationCurve != null ? locationCurve.Length.RoundToMeters(3) : 0;
+                double value = locationCurve != null ? locationCurve.Length.RoundToMillimeters(3) : 0;
                 ////Трим последней разделённой часть воздуховода в половину
                 if (i == numberOfDucts - 1 && value >= 3000 && value <= 3500)
                     currentPoints[i - 1] = GetPointTrimInHalfBusduct(currentDuct, value);
@@ -150,8 +150,8 @@ namespace DorvaLia.Busduct.Workers
             var endPoint = cutLine?.GetEndPoint(1);
             var direction = endPoint?.Subtract(startPoint).Normalize();
 
-            var length5Meter = currentLength / 609.6;
-            var lengthVector = direction?.Multiply(length5Meter);
+            var halfLength = currentLength / 609.6;
+            var lengthVector = direction?.Multiply(halfLength);
             var pointTrim = startPoint?.Add(lengthVector);
             return pointTrim;
         }

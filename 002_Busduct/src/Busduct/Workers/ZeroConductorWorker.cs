@@ -18,7 +18,7 @@ namespace DorvaLia.Busduct.Workers
         private bool _isInverseDuct;
         private bool _isInverseFamily;
         private bool _isLeft;
-        private bool _isback;
+        private bool _isBack;
         private bool _isEdge;
         private Duct _preRotationDuct;
         private RotationType _rotationType;
@@ -83,7 +83,7 @@ namespace DorvaLia.Busduct.Workers
 
                         if (Math.Abs(ductStartPoint.Z - ductEndPoint.Z) < 0.001)
                         {
-                            _isback = ductStartPoint.X > ductEndPoint.X || ductStartPoint.Y > ductEndPoint.Y;
+                            _isBack = ductStartPoint.X > ductEndPoint.X || ductStartPoint.Y > ductEndPoint.Y;
                         }
                     }
 
@@ -221,8 +221,8 @@ namespace DorvaLia.Busduct.Workers
             var firstDuctEndPoint = new XYZ(Math.Round(originalFirstDuctEndPoint.X, 3), Math.Round(originalFirstDuctEndPoint.Y, 3), Math.Round(originalFirstDuctEndPoint.Z, 3));
             
             var secondDuctLocation = (LocationCurve)secondDuct.Location;
-            var origialSecondDuctStartPoint = secondDuctLocation.Curve.GetEndPoint(0);
-            var secondDuctStartPoint = new XYZ(Math.Round(origialSecondDuctStartPoint.X, 3), Math.Round(origialSecondDuctStartPoint.Y, 3), Math.Round(origialSecondDuctStartPoint.Z, 3));
+            var originalSecondDuctStartPoint = secondDuctLocation.Curve.GetEndPoint(0);
+            var secondDuctStartPoint = new XYZ(Math.Round(originalSecondDuctStartPoint.X, 3), Math.Round(originalSecondDuctStartPoint.Y, 3), Math.Round(originalSecondDuctStartPoint.Z, 3));
             var originalSecondDuctEndPoint = secondDuctLocation.Curve.GetEndPoint(1);
             var secondDuctEndPoint = new XYZ(Math.Round(originalSecondDuctEndPoint.X, 3), Math.Round(originalSecondDuctEndPoint.Y, 3), Math.Round(originalSecondDuctEndPoint.Z, 3));
 
@@ -234,7 +234,7 @@ namespace DorvaLia.Busduct.Workers
                     var rotationType = RotationTypeUtils.SetRotationTypeAfterVerticalRotation(_preRotationDuct,
                         firstDuctStartPoint, firstDuctEndPoint, secondDuctStartPoint, secondDuctEndPoint, false, false);
 
-                    if (_isback)
+                    if (_isBack)
                     {
                         switch (rotationType)
                         {
@@ -250,14 +250,12 @@ namespace DorvaLia.Busduct.Workers
                     if (_isEdge)
                     {
                         SetUpRotationTypeWithEdgeDuct(firstDuct, rotationType);
-                        var isEdge = secondDuct.Height > secondDuct.Width;
-                        _isEdge = isEdge;
+                        _isEdge = secondDuct.Height > secondDuct.Width;
                         return;
                     }
 
                     SetUpRotationTypeWithoutEdgeDuct(firstDuct, rotationType);
-                    var isNotEdge = secondDuct.Height > secondDuct.Width;
-                    _isEdge = isNotEdge;
+                    _isEdge = secondDuct.Height > secondDuct.Width;
                     return;
                 }
 
@@ -267,7 +265,7 @@ namespace DorvaLia.Busduct.Workers
                     var rotationType = RotationTypeUtils.SetRotationTypeAfterVerticalRotation(_preRotationDuct,
                         firstDuctStartPoint, firstDuctEndPoint, secondDuctStartPoint, secondDuctEndPoint, true, _isInverseDuct);
 
-                    if (_isback)
+                    if (_isBack)
                     {
                         switch (rotationType)
                         {
@@ -283,14 +281,12 @@ namespace DorvaLia.Busduct.Workers
                     if (_isEdge)
                     {
                         SetDownRotationTypeWithEdgeDuct(firstDuct, rotationType);
-                        var isEdge = secondDuct.Height > secondDuct.Width;
-                        _isEdge = isEdge;
+                        _isEdge = secondDuct.Height > secondDuct.Width;
                         return;
                     }
 
                     SetDownRotationTypeWithoutEdgeDuct(firstDuct, rotationType);
-                    var isNotEdge = secondDuct.Height > secondDuct.Width;
-                    _isEdge = isNotEdge;
+                    _isEdge = secondDuct.Height > secondDuct.Width;
                     return;
                 }
 
@@ -311,14 +307,14 @@ namespace DorvaLia.Busduct.Workers
                 }
             }
 
-            var result = (firstDuctEndPoint.X - firstDuctStartPoint.X) * (secondDuctEndPoint.Y - firstDuctStartPoint.Y) -
+            var crossProduct = (firstDuctEndPoint.X - firstDuctStartPoint.X) * (secondDuctEndPoint.Y - firstDuctStartPoint.Y) -
                          (secondDuctEndPoint.X - firstDuctStartPoint.X) * (firstDuctEndPoint.Y - firstDuctStartPoint.Y);
 
-            if (result < 0)
+            if (crossProduct < 0)
             {
                 _rotationType = RotationType.Right;
             }
-            else if (result > 0)
+            else if (crossProduct > 0)
             {
                 _rotationType = RotationType.Left;
             }
@@ -499,19 +495,19 @@ namespace DorvaLia.Busduct.Workers
 
         private void SortBusductCollection()
         {
-            var firstDucts = GetFirstDuct();
-            _isEdge = firstDucts.Height > firstDucts.Width;
-            var firstDuctsLocation = (LocationCurve)firstDucts.Location;
+            var firstDuct = GetFirstDuct();
+            _isEdge = firstDuct.Height > firstDuct.Width;
+            var firstDuctLocation = (LocationCurve)firstDuct.Location;
 
-            var originalStartPoint = firstDuctsLocation.Curve.GetEndPoint(0);
+            var originalStartPoint = firstDuctLocation.Curve.GetEndPoint(0);
             var startPoint = new XYZ(Math.Round(originalStartPoint.X, 3), Math.Round(originalStartPoint.Y, 3), Math.Round(originalStartPoint.Z, 3));
 
-            var originalEndPoint = firstDuctsLocation.Curve.GetEndPoint(1);
+            var originalEndPoint = firstDuctLocation.Curve.GetEndPoint(1);
             var endPoint = new XYZ(Math.Round(originalEndPoint.X, 3), Math.Round(originalEndPoint.Y, 3), Math.Round(originalEndPoint.Z, 3));
 
-            _isback = startPoint.X > endPoint.X || startPoint.Y > endPoint.Y;
+            _isBack = startPoint.X > endPoint.X || startPoint.Y > endPoint.Y;
 
-            var ductWorker = new CollectBusductSectionsWorker(firstDucts);
+            var ductWorker = new CollectBusductSectionsWorker(firstDuct);
             var ducts = ductWorker.GetBusductSections();
             _elements = ducts.Distinct().ToList();
         }

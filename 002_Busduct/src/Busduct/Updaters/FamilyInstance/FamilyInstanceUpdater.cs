@@ -48,16 +48,16 @@ namespace DorvaLia.Busduct.Updaters.FamilyInstance
 
                             var pointStart = curve.Curve.GetEndPoint(0);
                             var pointEnd = curve.Curve.GetEndPoint(1);
-                            var pointStart1 = new XYZ(pointStart.X, pointStart.Y, height);
-                            var pointEnd1 = new XYZ(pointEnd.X, pointEnd.Y, height);
-                            var directionVector = pointEnd1.Subtract(pointStart1).Normalize();
+                            var startAtHeight = new XYZ(pointStart.X, pointStart.Y, height);
+                            var endAtHeight = new XYZ(pointEnd.X, pointEnd.Y, height);
+                            var directionVector = endAtHeight.Subtract(startAtHeight).Normalize();
 
-                            var vectorToMove = helper.GetVectorToMove(duct, directionVector, pointStart1);
+                            var vectorToMove = helper.GetVectorToMove(duct, directionVector, startAtHeight);
 
                             location?.Move(vectorToMove - location.Point);
 
-                            var t = family.GetTotalTransform();
-                            var axisRotation = Line.CreateUnbound(t.Origin, t.BasisZ);
+                            var transform = family.GetTotalTransform();
+                            var axisRotation = Line.CreateUnbound(transform.Origin, transform.BasisZ);
                             ElementTransformUtils.RotateElement(document, family.Id, axisRotation, Math.PI / 2);
                         }
                     }

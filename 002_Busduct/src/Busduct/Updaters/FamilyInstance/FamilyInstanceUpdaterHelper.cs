@@ -33,35 +33,35 @@ namespace DorvaLia.Busduct.Updaters.FamilyInstance
             var increaseDistance1500 = vector?.Multiply(4.921259842519685);
             var increaseDistance2500 = vector?.Multiply(8.202099737532809);
 
-            XYZ vector1;
+            XYZ boxPoint;
             switch (boxPositions.Count)
             {
                 case 1:
                     {
-                        vector1 = pointStart.Add(increaseDistance500);
+                        boxPoint = pointStart.Add(increaseDistance500);
                         break;
                     }
                 case 2:
                     {
-                        vector1 = pointStart.Add(increaseDistance500);
-                        if (CheckDistanceToPosition(boxPositions, vector1))
-                            vector1 = pointStart.Add(increaseDistance1500);
+                        boxPoint = pointStart.Add(increaseDistance500);
+                        if (CheckDistanceToPosition(boxPositions, boxPoint))
+                            boxPoint = pointStart.Add(increaseDistance1500);
                         break;
                     }
                 case 3:
                     {
-                        vector1 = pointStart.Add(increaseDistance500);
-                        if (CheckDistanceToPosition(boxPositions, vector1))
-                            vector1 = pointStart.Add(increaseDistance1500);
-                        if (CheckDistanceToPosition(boxPositions, vector1))
-                            vector1 = pointStart.Add(increaseDistance2500);
+                        boxPoint = pointStart.Add(increaseDistance500);
+                        if (CheckDistanceToPosition(boxPositions, boxPoint))
+                            boxPoint = pointStart.Add(increaseDistance1500);
+                        if (CheckDistanceToPosition(boxPositions, boxPoint))
+                            boxPoint = pointStart.Add(increaseDistance2500);
                         break;
                     }
                 default:
                     throw new ArgumentException("Больше 3 коробок нельзя установить на один сегмент!");
             }
 
-            return vector1;
+            return boxPoint;
         }
 
         private List<XYZ> GetBoxPositions(Duct duct)

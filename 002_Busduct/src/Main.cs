@@ -21,8 +21,8 @@ namespace DorvaLia
 
         public Result OnStartup(UIControlledApplication app)
         {
-            SetupInterface initializeButton = new SetupInterface();
-            initializeButton.Initialize(app);
+            SetupInterface setupInterface = new SetupInterface();
+            setupInterface.Initialize(app);
 
             this.InitializeBusductUpdater(app);
             this.InitializeFamilyInstanceUpdater(app);
@@ -47,8 +47,8 @@ namespace DorvaLia
             BusductUpdater updater = new BusductUpdater(app.ActiveAddInId);
             UpdaterRegistry.RegisterUpdater(updater);
 
-            var test = new ElementClassFilter(typeof(Autodesk.Revit.DB.Mechanical.Duct));
-            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), test, Element.GetChangeTypeElementAddition());
+            var ductFilter = new ElementClassFilter(typeof(Autodesk.Revit.DB.Mechanical.Duct));
+            UpdaterRegistry.AddTrigger(updater.GetUpdaterId(), ductFilter, Element.GetChangeTypeElementAddition());
         }
 
         private void InitializeFamilyInstanceUpdater(UIControlledApplication app)

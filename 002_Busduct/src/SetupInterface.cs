@@ -18,14 +18,14 @@ namespace DorvaLia
             app.CreateRibbonTab(tabName);
 
             // создаем три панели 1- содержит кнопку "Версия", 2 - содержит кнопки "Лоток", 3 - содержит кнопки "Шинопроводы"
-            RibbonPanel version = app.CreateRibbonPanel(tabName, $"Версия {ProjectParameters.VersionApp}");
+            RibbonPanel panelVersion = app.CreateRibbonPanel(tabName, $"Версия {ProjectParameters.VersionApp}");
             RibbonPanel panelCt = app.CreateRibbonPanel(tabName, $"Кабельные лотки");
             RibbonPanel panelBd = app.CreateRibbonPanel(tabName, $"Шинопроводы");
 
-            RevitPushButtonDataModel btnguide = new RevitPushButtonDataModel()
+            RevitPushButtonDataModel buttonDataModelGuide = new RevitPushButtonDataModel()
             {
                 Label = "Справка",
-                Panel = version,
+                Panel = panelVersion,
                 Tooltip = "Документация плагина.",
                 CommandNamespacePath = typeof(Guide).Namespace + ".Guide",
                 IconImageName = "btn_question_32x32.png",
@@ -34,10 +34,10 @@ namespace DorvaLia
 
             // лоток
             //--------------------------------------------------------
-            RevitPushButtonDataModel downloadtray = new RevitPushButtonDataModel()
+            RevitPushButtonDataModel buttonDataModelDefineParam = new RevitPushButtonDataModel()
             {
                 Label = "Определить\nпараметры",
-                Panel = version,
+                Panel = panelVersion,
                 Tooltip = "Переопределение параметров продукции SYNONIX GROUP.",
                 CommandNamespacePath = "DorvaLia.DefineParamCableTrayCommand",
                 IconImageName = "btn_define_32x32.png",
@@ -241,8 +241,8 @@ namespace DorvaLia
                 TooltipImageName = "tooltip_no_320x320.png"
             };
 
-            RevitPushButton.Create(btnguide);
-            RevitPushButton.Create(downloadtray);
+            RevitPushButton.Create(buttonDataModelGuide);
+            RevitPushButton.Create(buttonDataModelDefineParam);
 
             RevitPushButton.Create(buttonDataModelDownloadCT);
             RevitPushButton.Create(buttonDataModelCreateCT);

@@ -11,22 +11,21 @@ namespace DorvaLia
         public static Dictionary<string, List<string>> ReadCsv(string csvName)
         {
             Dictionary<string, List<string>> dict = new Dictionary<string, List<string>>();
-            string versionRevit = Revit_Settings.Version_Revit;
             // путь к папке AppData\Roaming
             string roamingFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create);
-            string fileSettingPath = null;
+            string csvPath = null;
 
             if (csvName == "default")
             {
-                fileSettingPath = roamingFolderPath + @"\Autodesk\Revit\Addins\Common\CableTray\db\cableTrays_default.csv";
+                csvPath = roamingFolderPath + @"\Autodesk\Revit\Addins\Common\CableTray\db\cableTrays_default.csv";
             }
 
             if (csvName == "mySchema")
             {
-                fileSettingPath = roamingFolderPath + @"\Autodesk\Revit\Addins\Common\CableTray\db\cableTrays_mySchema.csv";
+                csvPath = roamingFolderPath + @"\Autodesk\Revit\Addins\Common\CableTray\db\cableTrays_mySchema.csv";
             }
 
-            using (TextFieldParser parser = new TextFieldParser(fileSettingPath, Encoding.GetEncoding("Windows-1251")))
+            using (TextFieldParser parser = new TextFieldParser(csvPath, Encoding.GetEncoding("Windows-1251")))
             {
                 string[] row = new string[] { };
                 parser.TextFieldType = FieldType.Delimited;

@@ -15,11 +15,11 @@ namespace DorvaLia
         /// <returns>список по умолчанию для загружаемых лотков в проект</returns>
         public static List<string> DefaultListForDownloadCableTray()
         {
-            string pathTable = "default";
+            string csvName = "default";
             Dictionary<string, List<string>> csvTable = new Dictionary<string, List<string>>();
             List<string> listData = new List<string>();
             List<string> distinctListData = new List<string>();
-            csvTable = ReadTables.ReadCsv(pathTable);
+            csvTable = ReadTables.ReadCsv(csvName);
             foreach (var item in csvTable.Values)
             {
                 listData.Add(item[1]);
@@ -31,132 +31,132 @@ namespace DorvaLia
 
         public static List<string> Sizes(string size, string fullName)
         {
-            string path = "mySchema";
+            string csvName = "mySchema";
             Dictionary<string, List<string>> csvTable = new Dictionary<string, List<string>>();
 
-            List<string> fullListSizes = new List<string>();
-            List<string> _fullListSizes = new List<string>();
+            List<string> projectSizes = new List<string>();
+            List<string> matchingSizes = new List<string>();
 
-            csvTable = ReadTables.ReadCsv(path); // чтение БД
+            csvTable = ReadTables.ReadCsv(csvName); // чтение БД
 
             // выбраные
-            string Name = null;
-            string Spec = null;
-            string Height = null;
-            string Width = null;
-            string Length = null;
-            string Depth = null;
+            string selectedKind = null;
+            string selectedPf = null;
+            string selectedCoating = null;
+            string selectedHeight = null;
+            string selectedWidth = null;
+            string selectedLength = null;
 
             if (size == "Height")
             {
                 if ((fullName.Split('_'))[0] == "Листовой")
                 {
-                    Name = (fullName.Split('_'))[0];
-                    Spec = (fullName.Split('_'))[1];
-                    Height = (fullName.Split('_'))[2];
+                    selectedKind = (fullName.Split('_'))[0];
+                    selectedPf = (fullName.Split('_'))[1];
+                    selectedCoating = (fullName.Split('_'))[2];
                 }
                 else
                 {
-                    Name = (fullName.Split('_'))[0];
-                    Height = (fullName.Split('_'))[1];
+                    selectedKind = (fullName.Split('_'))[0];
+                    selectedCoating = (fullName.Split('_'))[1];
                 }
             }
             if (size == "Width")
             {
                 if ((fullName.Split('_'))[0] == "Листовой")
                 {
-                    Name = (fullName.Split('_'))[0];
-                    Spec = (fullName.Split('_'))[1];
-                    Height = (fullName.Split('_'))[2];
-                    Width = (fullName.Split('_'))[3];
+                    selectedKind = (fullName.Split('_'))[0];
+                    selectedPf = (fullName.Split('_'))[1];
+                    selectedCoating = (fullName.Split('_'))[2];
+                    selectedHeight = (fullName.Split('_'))[3];
                 }
                 else
                 {
-                    Name = (fullName.Split('_'))[0];
-                    Height = (fullName.Split('_'))[1];
-                    Width = (fullName.Split('_'))[2];
+                    selectedKind = (fullName.Split('_'))[0];
+                    selectedCoating = (fullName.Split('_'))[1];
+                    selectedHeight = (fullName.Split('_'))[2];
                 }
             }
             if (size == "Length")
             {
                 if ((fullName.Split('_'))[0] == "Листовой")
                 {
-                    Name = (fullName.Split('_'))[0];
-                    Spec = (fullName.Split('_'))[1];
-                    Height = (fullName.Split('_'))[2];
-                    Width = (fullName.Split('_'))[3];
-                    Length = (fullName.Split('_'))[4];
+                    selectedKind = (fullName.Split('_'))[0];
+                    selectedPf = (fullName.Split('_'))[1];
+                    selectedCoating = (fullName.Split('_'))[2];
+                    selectedHeight = (fullName.Split('_'))[3];
+                    selectedWidth = (fullName.Split('_'))[4];
                 }
                 else
                 {
-                    Name = (fullName.Split('_'))[0];
-                    Height = (fullName.Split('_'))[1];
-                    Width = (fullName.Split('_'))[2];
-                    Length = (fullName.Split('_'))[3];
+                    selectedKind = (fullName.Split('_'))[0];
+                    selectedCoating = (fullName.Split('_'))[1];
+                    selectedHeight = (fullName.Split('_'))[2];
+                    selectedWidth = (fullName.Split('_'))[3];
                 }
             }
             if (size == "Depth")
             {
                 if ((fullName.Split('_'))[0] == "Листовой")
                 {
-                    Name = (fullName.Split('_'))[0];
-                    Spec = (fullName.Split('_'))[1];
-                    Height = (fullName.Split('_'))[2];
-                    Width = (fullName.Split('_'))[3];
-                    Length = (fullName.Split('_'))[4];
-                    Depth = (fullName.Split('_'))[5];
+                    selectedKind = (fullName.Split('_'))[0];
+                    selectedPf = (fullName.Split('_'))[1];
+                    selectedCoating = (fullName.Split('_'))[2];
+                    selectedHeight = (fullName.Split('_'))[3];
+                    selectedWidth = (fullName.Split('_'))[4];
+                    selectedLength = (fullName.Split('_'))[5];
                 }
                 else
                 {
-                    Name = (fullName.Split('_'))[0];
-                    Height = (fullName.Split('_'))[1];
-                    Width = (fullName.Split('_'))[2];
-                    Length = (fullName.Split('_'))[3];
-                    Depth = (fullName.Split('_'))[4];
+                    selectedKind = (fullName.Split('_'))[0];
+                    selectedCoating = (fullName.Split('_'))[1];
+                    selectedHeight = (fullName.Split('_'))[2];
+                    selectedWidth = (fullName.Split('_'))[3];
+                    selectedLength = (fullName.Split('_'))[4];
                 }
             }
 
             // компонуем список размеров
             foreach (var item in csvTable.Values)
             {
-                string _name = item[1];
-                string _height = item[9];
-                string _width = item[10];
-                string _length = item[11];
-                string _depth = item[4];
-                string _spec = null;
+                string rowTypeName = item[1];
+                string rowHeight = item[9];
+                string rowWidth = item[10];
+                string rowLength = item[11];
+                string rowCoating = item[4];
+                string rowDepth = null;
 
                 if (size == "Depth")
                 {
                     if ((item[1].Split('_'))[1] == "Листовой")
                     {
-                        _spec = (item[3].Split('-'))[1].Split(' ')[0];
+                        rowDepth = (item[3].Split('-'))[1].Split(' ')[0];
                     }
                     else
                     {
-                        _spec = (item[3].Split('-'))[1].Split(' ')[0];
+                        rowDepth = (item[3].Split('-'))[1].Split(' ')[0];
                     }
                 }
 
                 if ((item[1].Split('_'))[1] == "Листовой")
                 {
-                    string sizeType = (item[1].Split('_'))[1];
-                    string sizeType1 = (item[1].Split('_'))[2];
+                    string rowKind = (item[1].Split('_'))[1];
+                    string rowPf = (item[1].Split('_'))[2];
 
-                    if (CableTrayOptions.projectCableTrays.Where(x => x == _name).Any())
+                    if (CableTrayOptions.projectCableTrays.Where(x => x == rowTypeName).Any())
                     {
-                        fullListSizes.Add(_height + "_" + _width + "_" + _length + "_" + sizeType 
-                            + "_" + sizeType1 + "_" + _depth + "_" + _name + "-" + _spec);
+                        projectSizes.Add(rowHeight + "_" + rowWidth + "_" + rowLength + "_" + rowKind 
+                            + "_" + rowPf + "_" + rowCoating + "_" + rowTypeName + "-" + rowDepth);
                     }
                 }
                 else
                 {
-                    string sizeType = (item[1].Split('_'))[1];
+                    string rowKind = (item[1].Split('_'))[1];
 
-                    if (CableTrayOptions.projectCableTrays.Where(x => x == _name).Any())
+                    if (CableTrayOptions.projectCableTrays.Where(x => x == rowTypeName).Any())
                     {
-                        fullListSizes.Add(_height + "_" + _width + "_" + _length + "_" + sizeType + "_" + _depth +
-                        "_" + _name + "-" + _spec);
+                        projectSizes.Add(rowHeight + "_" + rowWidth + "_" + rowLength + "_" + rowKind + "_" + rowCoating +
+                        "_" + rowTypeName + "-" + rowDepth);
                     }
                 }
             }
@@ -164,27 +164,27 @@ namespace DorvaLia
             // резделяем размеры
             if (size == "Height")
             {
-                foreach (var item in fullListSizes)
+                foreach (var item in projectSizes)
                 {
-                    if (Name == "Листовой")
+                    if (selectedKind == "Листовой")
                     {
-                        var type = item.Split('_')[3];
-                        var spec = item.Split('_')[4];
-                        var height = item.Split('_')[5];
+                        var kind = item.Split('_')[3];
+                        var pf = item.Split('_')[4];
+                        var coating = item.Split('_')[5];
 
-                        if ((type == Name) && (spec == Spec) && (height == Height))
+                        if ((kind == selectedKind) && (pf == selectedPf) && (coating == selectedCoating))
                         {
-                            _fullListSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
+                            matchingSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
                         }
                     }
                     else
                     {
-                        var type = item.Split('_')[3];
-                        var height = item.Split('_')[4];
+                        var kind = item.Split('_')[3];
+                        var coating = item.Split('_')[4];
 
-                        if ((type == Name) && (height == Height))
+                        if ((kind == selectedKind) && (coating == selectedCoating))
                         {
-                            _fullListSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
+                            matchingSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
                         }
                     }
                 }
@@ -192,29 +192,29 @@ namespace DorvaLia
 
             if (size == "Width")
             {
-                foreach (var item in fullListSizes)
+                foreach (var item in projectSizes)
                 {
-                    if (Name == "Листовой")
+                    if (selectedKind == "Листовой")
                     {
-                        var type = item.Split('_')[3];
-                        var spec = item.Split('_')[4];
-                        var height = item.Split('_')[5];
-                        var width = item.Split('_')[0];
+                        var kind = item.Split('_')[3];
+                        var pf = item.Split('_')[4];
+                        var coating = item.Split('_')[5];
+                        var height = item.Split('_')[0];
 
-                        if ((type == Name) && (spec == Spec) && (height == Height) && (width == Width))
+                        if ((kind == selectedKind) && (pf == selectedPf) && (coating == selectedCoating) && (height == selectedHeight))
                         {
-                            _fullListSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
+                            matchingSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
                         }
                     }
                     else
                     {
-                        var type = item.Split('_')[3];
-                        var height = item.Split('_')[4];
-                        var width = item.Split('_')[0];
+                        var kind = item.Split('_')[3];
+                        var coating = item.Split('_')[4];
+                        var height = item.Split('_')[0];
 
-                        if ((type == Name) && (height == Height) && (width == Width))
+                        if ((kind == selectedKind) && (coating == selectedCoating) && (height == selectedHeight))
                         {
-                            _fullListSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
+                            matchingSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
                         }
                     }
                 }
@@ -222,31 +222,31 @@ namespace DorvaLia
 
             if (size == "Length")
             {
-                foreach (var item in fullListSizes)
+                foreach (var item in projectSizes)
                 {
-                    if (Name == "Листовой")
+                    if (selectedKind == "Листовой")
                     {
-                        var type = item.Split('_')[3];
-                        var spec = item.Split('_')[4];
-                        var height = item.Split('_')[5];
-                        var width = item.Split('_')[0];
-                        var length = item.Split('_')[1];
+                        var kind = item.Split('_')[3];
+                        var pf = item.Split('_')[4];
+                        var coating = item.Split('_')[5];
+                        var height = item.Split('_')[0];
+                        var width = item.Split('_')[1];
 
-                        if ((type == Name) && (spec == Spec) && (height == Height) && (width == Width) && (length == Length))
+                        if ((kind == selectedKind) && (pf == selectedPf) && (coating == selectedCoating) && (height == selectedHeight) && (width == selectedWidth))
                         {
-                            _fullListSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
+                            matchingSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
                         }
                     }
                     else
                     {
-                        var type = item.Split('_')[3];
-                        var height = item.Split('_')[4];
-                        var width = item.Split('_')[0];
-                        var length = item.Split('_')[1];
+                        var kind = item.Split('_')[3];
+                        var coating = item.Split('_')[4];
+                        var height = item.Split('_')[0];
+                        var width = item.Split('_')[1];
 
-                        if ((type == Name) && (height == Height) && (width == Width) && (length == Length))
+                        if ((kind == selectedKind) && (coating == selectedCoating) && (height == selectedHeight) && (width == selectedWidth))
                         {
-                            _fullListSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
+                            matchingSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]);
                         }
                     }
                 }
@@ -254,102 +254,102 @@ namespace DorvaLia
 
             if (size == "Depth")
             {
-                foreach (var item in fullListSizes)
+                foreach (var item in projectSizes)
                 {
-                    if (Name == "Листовой")
+                    if (selectedKind == "Листовой")
                     {
-                        var type = item.Split('_')[3];
-                        var spec = item.Split('_')[4];
-                        var height = item.Split('_')[5];
-                        var width = item.Split('_')[0];
-                        var length = item.Split('_')[1];
-                        var depth = item.Split('_')[2];
+                        var kind = item.Split('_')[3];
+                        var pf = item.Split('_')[4];
+                        var coating = item.Split('_')[5];
+                        var height = item.Split('_')[0];
+                        var width = item.Split('_')[1];
+                        var length = item.Split('_')[2];
 
 
-                        if ((type == Name) && (spec == Spec) && (height == Height) && (width == Width)
-                            && (length == Length) && (depth == Depth))
+                        if ((kind == selectedKind) && (pf == selectedPf) && (coating == selectedCoating) && (height == selectedHeight)
+                            && (width == selectedWidth) && (length == selectedLength))
                         {
-                            _fullListSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]
+                            matchingSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]
                                 + "_" + item.Split('-')[1]);
                         }
                     }
                     else
                     {
-                        var type = item.Split('_')[3];
-                        var height = item.Split('_')[4];
-                        var width = item.Split('_')[0];
-                        var length = item.Split('_')[1];
-                        var depth = item.Split('_')[2];
+                        var kind = item.Split('_')[3];
+                        var coating = item.Split('_')[4];
+                        var height = item.Split('_')[0];
+                        var width = item.Split('_')[1];
+                        var length = item.Split('_')[2];
 
-                        if ((type == Name) && (height == Height) && (width == Width) && (length == Length) && (depth == Depth))
+                        if ((kind == selectedKind) && (coating == selectedCoating) && (height == selectedHeight) && (width == selectedWidth) && (length == selectedLength))
                         {
-                            _fullListSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]
+                            matchingSizes.Add(item.Split('_')[0] + "_" + item.Split('_')[1] + "_" + item.Split('_')[2]
                                 + "_" + item.Split('-')[1]);
                         }
                     }
                 }
             }
 
-            List<string> listAdd;
+            List<string> result;
             if (size == "Height")
             {
-                var listAdd1 = new List<string>();
+                var values = new List<string>();
 
-                foreach (var item in _fullListSizes)
+                foreach (var item in matchingSizes)
                 {
-                    listAdd1.Add(item.Split('_')[0]);
+                    values.Add(item.Split('_')[0]);
                 }
-                listAdd = listAdd1.Distinct().ToList();
+                result = values.Distinct().ToList();
             }
             else if ((size == "Width"))
             {
-                var listAdd1 = new List<string>();
+                var values = new List<string>();
 
-                foreach (var item in _fullListSizes)
+                foreach (var item in matchingSizes)
                 {
-                    listAdd1.Add(item.Split('_')[1]);
+                    values.Add(item.Split('_')[1]);
                 } 
-                listAdd = listAdd1.Distinct().ToList();
+                result = values.Distinct().ToList();
             }
             else if ((size == "Length"))
             {
-                var listAdd1 = new List<string>();
+                var values = new List<string>();
 
-                foreach (var item in _fullListSizes)
+                foreach (var item in matchingSizes)
                 {
-                    listAdd1.Add(item.Split('_')[2]);
+                    values.Add(item.Split('_')[2]);
                 }
-                listAdd = listAdd1.Distinct().ToList();
+                result = values.Distinct().ToList();
             }
             else if ((size == "Depth"))
             {
-                var listAdd1 = new List<string>();
+                var values = new List<string>();
 
-                foreach (var item in _fullListSizes)
+                foreach (var item in matchingSizes)
                 {
-                    listAdd1.Add(item.Split('_')[3]);
+                    values.Add(item.Split('_')[3]);
                 }
-                listAdd = listAdd1.Distinct().ToList();
+                result = values.Distinct().ToList();
             }
             else
             {
-                listAdd = null;
+                result = null;
             }
 
-            return listAdd;
+            return result;
         }
 
-        public static List<string> Params(string TypeName, string height, string width)
+        public static List<string> Params(string typeName, string height, string width)
         {
             List<string> listData = new List<string>();
             Dictionary<string, List<string>> csvTable = ReadTables.ReadCsv("mySchema"); // чтение Таблицы Схем
             foreach (var item in csvTable.Values) // проход по списку
             {
-                if (TypeName == item[1] && height == item[9] && width == item[10]) // если типоразмер, высота и ширина равны значениям выбранным пользователям
+                if (typeName == item[1] && height == item[9] && width == item[10]) // если типоразмер, высота и ширина равны значениям выбранным пользователям
                 {
-                    listData.Add(item[0].ToString()); // ключ
-                    listData.Add(item[1].ToString()); // Название
-                    listData.Add(item[8].ToString()); // Артикул
+                    listData.Add(item[0]); // ключ
+                    listData.Add(item[1]); // Название
+                    listData.Add(item[8]); // Артикул
                     break;
                 }
             }

@@ -32,8 +32,8 @@ namespace DorvaLia
             CableTray pickedElement = null;
             XYZ start = null;
             XYZ end = null;
-            string type = null;
-            double typeHeight = 0;
+            string coating = null;
+            double traySize = 0;
 
             FilteredElementCollector familyCollector = new FilteredElementCollector(doc)
                 .OfClass(typeof(Family));
@@ -47,21 +47,20 @@ namespace DorvaLia
                 Autodesk.Revit.UI.TaskDialog.Show("attention", "Семейство не найдено. Подгружаю..");
 
                 // путь к папке AppData\Roaming
-                string versionRevit = app.VersionNumber;
-                Revit_Settings.Version_Revit = versionRevit;
+                Revit_Settings.Version_Revit = app.VersionNumber;
                 string roamingFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create);
-                string file_family = $@"{roamingFolderPath}\Autodesk\Revit\Addins\Common\CableTray\tmplt\familys\{FamilyName}.rfa";
+                string familyPath = $@"{roamingFolderPath}\Autodesk\Revit\Addins\Common\CableTray\tmplt\familys\{FamilyName}.rfa";
                 // Проверка наличия файла по указанному пути
-                if (!System.IO.File.Exists(file_family))
+                if (!System.IO.File.Exists(familyPath))
                 {
-                    TaskDialog.Show("error", $"Семейство в папке Familys отсутствует. Необходимо поместить семейство крышки в директорию: ..AppData\\Roaming\\Autodesk\\Revit\\Addins\\CableTray\\SYNONIX\\tmplt\\familys\\");
+                    TaskDialog.Show("error", "Семейство в папке Familys отсутствует. Необходимо поместить семейство крышки в директорию: ..AppData\\Roaming\\Autodesk\\Revit\\Addins\\CableTray\\SYNONIX\\tmplt\\familys\\");
                     return Result.Failed;
                 }
 
                 using (Transaction t = new Transaction(doc))
                 {
                     t.Start("Load Family");
-                    doc.LoadFamily(file_family, out partitionFamily);
+                    doc.LoadFamily(familyPath, out partitionFamily);
                     t.Commit();
                 }
 
@@ -70,16 +69,16 @@ namespace DorvaLia
 
             foreach (Reference pickedRef in pickedRefs)
             {
-                Element e_ = uiDoc.Document.GetElement(pickedRef);
-                if (e_ is CableTray)
+                Element element = uiDoc.Document.GetElement(pickedRef);
+                if (element is CableTray)
                 {
-                    pickedElement = e_ as CableTray;
+                    pickedElement = element as CableTray;
 
                     string elementName = pickedElement.Name;
                     if (pickedElement.Name.Contains("SYNONIX_"))
                     {
-                        type = elementName.Split(new char[] { '_' })[5];
-                        typeHeight = pickedElement.get_Parameter(SizeBuiltInParameter).AsDouble();
+                        coating = elementName.Split(new char[] { '_' })[5];
+                        traySize = pickedElement.get_Parameter(SizeBuiltInParameter).AsDouble();
                         start = (pickedElement.Location as LocationCurve).Curve.GetEndPoint(0);
                         end = (pickedElement.Location as LocationCurve).Curve.GetEndPoint(1);
                         fittingElement = null; // фитинг только этого лотка
@@ -97,18 +96,18 @@ namespace DorvaLia
 
                         try
                         {
-                            if (type == "SZ")
+                            if (coating == "SZ")
                                 partitionType = doc.GetElement(partitionFamily.GetFamilySymbolIds().Where(a => doc.GetElement(a).Name == "SZ").First()) as FamilySymbol;
-                            else if (type == "HDZ")
+                            else if (coating == "HDZ")
                                 partitionType = doc.GetElement(partitionFamily.GetFamilySymbolIds().Where(a => doc.GetElement(a).Name == "HDZ").First()) as FamilySymbol;
-                            else if (type == "RAL")
+                            else if (coating == "RAL")
                                 partitionType = doc.GetElement(partitionFamily.GetFamilySymbolIds().Where(a => doc.GetElement(a).Name == "RAL").First()) as FamilySymbol;
                             else
-                                throw new InvalidOperationException(type); // типоразмера для этого покрытия нет
+                                throw new InvalidOperationException(coating); // типоразмера для этого покрытия нет
                         }
                         catch
                         {
-                            Autodesk.Revit.UI.TaskDialog.Show("error", $"Ошибка при выборе типоразмера. Обратитесь к разработчику проекта.");
+                            Autodesk.Revit.UI.TaskDialog.Show("error", "Ошибка при выборе типоразмера. Обратитесь к разработчику проекта.");
                             return Result.Cancelled;
                         }
                         using (Transaction tx = new Transaction(doc))
@@ -119,10 +118,10 @@ namespace DorvaLia
                             tx.Start("r");
 
                             FamilyInstance fi = AdaptiveComponentInstanceUtils.CreateAdaptiveComponentInstance(doc, partitionType);
-                            IList<ElementId> reference_elementID = AdaptiveComponentInstanceUtils.GetInstancePlacementPointElementRefIds(fi);
+                            IList<ElementId> pointIds = AdaptiveComponentInstanceUtils.GetInstancePlacementPointElementRefIds(fi);
 
-                            ReferencePoint point0 = doc.GetElement(reference_elementID.First()) as ReferencePoint;
-                            ReferencePoint point1 = doc.GetElement(reference_elementID.Last()) as ReferencePoint;
+                            ReferencePoint point0 = doc.GetElement(pointIds.First()) as ReferencePoint;
+                            ReferencePoint point1 = doc.GetElement(pointIds.Last()) as ReferencePoint;
                             if (Math.Round(start.X, 3) == Math.Round(end.X, 3) && Math.Round(start.Y, 3) == Math.Round(end.Y, 3))
                             {
                                 if (fittingElement is Instance fitting) // у лотка без фитинга точки остаются в своей системе координат
@@ -133,7 +132,7 @@ namespace DorvaLia
 
                                 point0.Position = start;
                                 point1.Position = end;
-                                fi.LookupParameter(SizeParameterName).Set(typeHeight);
+                                fi.LookupParameter(SizeParameterName).Set(traySize);
                                 (fi.Location as LocationPoint).Rotate(Line.CreateBound(point0.Position, point1.Position), -Math.PI / 2);
 
                             }
@@ -141,7 +140,7 @@ namespace DorvaLia
                             {
                                 point0.Position = start;
                                 point1.Position = end;
-                                fi.LookupParameter(SizeParameterName).Set(typeHeight);
+                                fi.LookupParameter(SizeParameterName).Set(traySize);
                             }
                             pickedElement.LookupParameter(FlagParameterName).Set(1);
 
@@ -149,9 +148,9 @@ namespace DorvaLia
                         }
                     }
                 }
-                if (e_ is FamilyInstance && e_.Category.Id.IntegerValue == (int)BuiltInCategory.OST_CableTrayFitting)
+                if (element is FamilyInstance && element.Category.Id.IntegerValue == (int)BuiltInCategory.OST_CableTrayFitting)
                 {
-                    var instance = e_ as FamilyInstance;
+                    var instance = element as FamilyInstance;
                     using (Transaction ts = new Transaction(doc))
                     {
                         ts.Start("add param 1 fitting");

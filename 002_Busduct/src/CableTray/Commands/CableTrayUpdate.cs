@@ -14,7 +14,7 @@ namespace DorvaLia
     {
         public static List<string> Pf(string cableTrayType)
         {
-            List<string> diametrPfList = new List<string>();
+            List<string> pfList = new List<string>();
             if (cableTrayType == "Листовой")
             {
                 foreach (var item in CableTrayOptions.projectCableTrays)
@@ -22,15 +22,15 @@ namespace DorvaLia
                     string checkType = item.Split(new char[] { '_' })[1];
                     if (checkType == "Листовой")
                     {
-                        string diametrPf = item.Split(new char[] { '_' })[2];
-                        if (!diametrPfList.Any(x => x == diametrPf))
+                        string pf = item.Split(new char[] { '_' })[2];
+                        if (!pfList.Any(x => x == pf))
                         {
-                            diametrPfList.Add(diametrPf);
+                            pfList.Add(pf);
                         }
                     }
                 }
             }
-            return diametrPfList;
+            return pfList;
         }
         public static List<string> Coating(string cableTrayType)
         {
@@ -85,74 +85,62 @@ namespace DorvaLia
         }
         public static List<string> Height(string type, string pf, string coating)
         {
-            string comparion = "Height";
-            List<string> chosenList = new List<string>();
+            string size = "Height";
             string key;
             if (type == "Листовой")
             {
                 key = type + "_" + pf + "_" + coating;
-                chosenList = ValueComparison.Sizes(comparion, key);
-                return chosenList;
+                return ValueComparison.Sizes(size, key);
             }
             else
             {
                 key = type + "_" + coating;
-                chosenList = ValueComparison.Sizes(comparion, key);
-                return chosenList;
+                return ValueComparison.Sizes(size, key);
             }
         }
         public static List<string> Width(string type, string pf, string coating, string height)
         {
-            string comparion = "Width";
-            List<string> chosenList = new List<string>();
+            string size = "Width";
             string key;
             if (type == "Листовой")
             {
                 key = type + "_" + pf + "_" + coating + "_" + height;
-                chosenList = ValueComparison.Sizes(comparion, key);
-                return chosenList;
+                return ValueComparison.Sizes(size, key);
             }
             else
             {
                 key = type + "_" + coating + "_" + height;
-                chosenList = ValueComparison.Sizes(comparion, key);
-                return chosenList;
+                return ValueComparison.Sizes(size, key);
             }
         }
         public static List<string> Length(string type, string pf, string coating, string height, string width)
         {
-            string comparion = "Length";
-            List<string> chosenList = new List<string>();
+            string size = "Length";
             string key;
             if (type == "Листовой")
             {
                 key = type + "_" + pf + "_" + coating + "_" + height + "_" + width;
-                chosenList = ValueComparison.Sizes(comparion, key);
-                return chosenList;
+                return ValueComparison.Sizes(size, key);
             }
             else
             {
                 key = type + "_" + coating + "_" + height + "_" + width;
-                chosenList = ValueComparison.Sizes(comparion, key);
-                return chosenList;
+                return ValueComparison.Sizes(size, key);
             }
         }
         public static List<string> Depth(string type, string pf, string coating, string height, string width, string length)
         {
-            string comparion = "Depth";
-            List<string> chosenList = new List<string>();
+            string size = "Depth";
             string key;
             if (type == "Листовой")
             {
                 key = type + "_" + pf + "_" + coating + "_" + height + "_" + width + "_" + length;
-                chosenList = ValueComparison.Sizes(comparion, key);
-                return chosenList;
+                return ValueComparison.Sizes(size, key);
             }
             else
             {
                 key = type + "_" + coating + "_" + height + "_" + width + "_" + length;
-                chosenList = ValueComparison.Sizes(comparion, key);
-                return chosenList;
+                return ValueComparison.Sizes(size, key);
             }
         }
 
@@ -166,7 +154,6 @@ namespace DorvaLia
             UIDocument uiDoc = uiApp.ActiveUIDocument;
             Autodesk.Revit.ApplicationServices.Application app = uiApp.Application;
             Document doc = uiDoc.Document;
-            Document document = doc;
             Autodesk.Revit.UI.Selection.Selection select = uiDoc.Selection;
 
 
@@ -184,7 +171,7 @@ namespace DorvaLia
             MEPSize seg1 = new MEPSize(0.17833981841763943, 12.0, 12.0, true, true);
 
 
-            using (Transaction trans = new Transaction(document))
+            using (Transaction trans = new Transaction(doc))
             {
                 trans.Start("Transaction Name");
                 trans.Commit();

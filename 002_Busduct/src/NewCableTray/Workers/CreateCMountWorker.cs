@@ -14,11 +14,11 @@ namespace DorvaLia.NewCableTray.Workers
         private readonly FamilySymbol _symbol;
         private readonly MountCreateVM _mountCreateVM;
 
-        public CreateCMountWorker(ExternalCommandData commandData, FamilySymbol symbol, MountCreateVM createMountControl)
+        public CreateCMountWorker(ExternalCommandData commandData, FamilySymbol symbol, MountCreateVM mountCreateVM)
         {
             _commandData = commandData;
             _symbol = symbol;
-            _mountCreateVM = createMountControl;
+            _mountCreateVM = mountCreateVM;
         }
 
         public bool CreateMount()
@@ -38,7 +38,6 @@ namespace DorvaLia.NewCableTray.Workers
             double trayHeight = 0;
             double trayOffset = 0;
             double heightToCeiling = 0;
-            FamilySymbol symbol = _symbol;
             string level = _mountCreateVM.SelectedLevel;
             string upLevel = _mountCreateVM.SelectedUpLevel;
 
@@ -103,8 +102,8 @@ namespace DorvaLia.NewCableTray.Workers
                         using (Transaction t = new Transaction(doc))
                         {
                             t.Start("Крепление");
-                            symbol.Activate();
-                            instance = doc.Create.NewFamilyInstance(point, symbol, cableTray, StructuralType.NonStructural);
+                            _symbol.Activate();
+                            instance = doc.Create.NewFamilyInstance(point, _symbol, cableTray, StructuralType.NonStructural);
                             Parameter widthParam = instance.LookupParameter("Ширина лотка 1");
                             Parameter heightParam = instance.LookupParameter("Высота лотка");
                             Parameter ceilingParam = instance.LookupParameter("Высота до потолка");
@@ -125,7 +124,7 @@ namespace DorvaLia.NewCableTray.Workers
             return true;
         }
 
-        public static void TransformMount(Autodesk.Revit.DB.Document doc, XYZ direction, FamilyInstance instance, double mountCountLast)
+        public static void TransformMount(Autodesk.Revit.DB.Document doc, XYZ direction, FamilyInstance instance, double remainder)
         {
             XYZ point = (instance.Location as LocationPoint).Point;
             Line axis = Line.CreateBound(point, point + XYZ.BasisZ);
@@ -141,7 +140,7 @@ namespace DorvaLia.NewCableTray.Workers
                 {
                     ElementTransformUtils.RotateElement(doc, instance.Id, axis, XYZ.BasisX.AngleTo(direction));
                 }
-                ElementTransformUtils.MoveElement(doc, instance.Id, direction * (mountCountLast / 2 / 304.8));
+                ElementTransformUtils.MoveElement(doc, instance.Id, direction * (remainder / 2 / 304.8));
                 t.Commit();
             }
         }

@@ -16,10 +16,10 @@ namespace DorvaLia.NewCableTray.Workers
         private readonly MountCreateVM _mountCreateVM;
         private readonly ExternalCommandData _commandData;
 
-        public DownloadDefaultMountWorker(ExternalCommandData commandData, MountCreateVM createMountControl)
+        public DownloadDefaultMountWorker(ExternalCommandData commandData, MountCreateVM mountCreateVM)
         {
             _commandData = commandData;
-            _mountCreateVM = createMountControl;
+            _mountCreateVM = mountCreateVM;
         }
         public FamilySymbol DownloadMount()
         {
@@ -30,19 +30,17 @@ namespace DorvaLia.NewCableTray.Workers
 
             string familyName = _mountCreateVM.SelectedType;
             Family family = null;
-            FamilySymbol symbol = null;
 
             if (string.IsNullOrEmpty(familyName))
             {
                 Debug.Print("1) IsNullOrEmpty - Семейства нет в проекте начинаю загрузку...");
                 TaskDialog.Show("dialog", "Семейство не найдено. Подгружаю..");
-                string version = app.VersionNumber;
-                Revit_Settings.Version_Revit = version;
+                Revit_Settings.Version_Revit = app.VersionNumber;
                 string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData,
                 Environment.SpecialFolderOption.Create);
-                string FamilyPath = $@"{folderPath}\Autodesk\Revit\Addins\Common\CableTray\tmplt\familys\mounts\SYNONIX_Потолок_ATR-2023.28.rfa";
+                string familyPath = $@"{folderPath}\Autodesk\Revit\Addins\Common\CableTray\tmplt\familys\mounts\SYNONIX_Потолок_ATR-2023.28.rfa";
 
-                if (!File.Exists(FamilyPath))
+                if (!File.Exists(familyPath))
                 {
                     TaskDialog.Show("error", @"Семейство в папке familys\Mounts отсутствует. 
                             Необходимо поместить семейство в директорию: 
@@ -51,7 +49,7 @@ namespace DorvaLia.NewCableTray.Workers
                     return null;
                 }
 
-                if (File.Exists(FamilyPath))
+                if (File.Exists(familyPath))
                 {
                     //ищем семейство в проекте
                     FilteredElementCollector collector = new FilteredElementCollector(doc).OfClass(typeof(Autodesk.Revit.DB.Family));
@@ -59,14 +57,14 @@ namespace DorvaLia.NewCableTray.Workers
                     using (Transaction t = new Transaction(doc))
                     {
                         t.Start("Загрузка семейства крепления");
-                        doc.LoadFamily(FamilyPath, out family); //загрузка семейства
+                        doc.LoadFamily(familyPath, out family); //загрузка семейства
                         t.Commit();
                         Debug.Print("2) LoadFamily - Семейство загружено");
                     }
                     try
                     {
                         Debug.Print("3) return symbol - Символ извлечен");
-                        return symbol = doc.GetElement(family.GetFamilySymbolIds()
+                        return doc.GetElement(family.GetFamilySymbolIds()
                         .Where(a => doc.GetElement(a).Name == "HDZ")
                         .First()) as FamilySymbol; //FamilySymbol
                     }
@@ -88,7 +86,7 @@ namespace DorvaLia.NewCableTray.Workers
                 try
                 {
                     Debug.Print("2) return symbol - Символ извлечен");
-                    return symbol = doc.GetElement(family.GetFamilySymbolIds()
+                    return doc.GetElement(family.GetFamilySymbolIds()
                     .Where(a => doc.GetElement(a).Name == "HDZ")
                     .First()) as FamilySymbol; //FamilySymbol
                 }

@@ -7,12 +7,12 @@ namespace DorvaLia
     {
         public static BitmapImage GetIcon(string name)
         {
-            using System.IO.Stream Stream = ResourceAssembly.GetAssembly()
+            using System.IO.Stream stream = ResourceAssembly.GetAssembly()
                 .GetManifestResourceStream(ResourceAssembly.GetNamespace() + "Images.Icons." + name);
             BitmapImage image = new BitmapImage();
             image.BeginInit();
             image.CacheOption = BitmapCacheOption.OnLoad; // читаем поток сразу, чтобы его можно было закрыть
-            image.StreamSource = Stream;
+            image.StreamSource = stream;
             image.EndInit();
             return image;
         }

@@ -13,11 +13,11 @@ namespace DorvaLia.UI.CableTray
             // начать с параметров скопированного лотка
             if (CableTrayOptions.copyCableTray != null)
             {
-                string[] name = CableTrayOptions.copyCableTray.Split('_');
+                string[] nameParts = CableTrayOptions.copyCableTray.Split('_');
                 levelBox.SelectedItem = CableTrayOptions.copyLevel;
-                kindBox.SelectedItem = name[1];
-                pfBox.SelectedItem = name[2];
-                coatingBox.SelectedItem = name[5];
+                kindBox.SelectedItem = nameParts[1];
+                pfBox.SelectedItem = nameParts[2];
+                coatingBox.SelectedItem = nameParts[5];
                 heightBox.SelectedItem = CableTrayOptions.copyHeight;
                 widthBox.SelectedItem = CableTrayOptions.copyWidth;
             }

@@ -39,17 +39,17 @@ namespace DorvaLia.NewCableTray.Commands.Mount
                     .ToList();
 
 
-            List<Element> mountTypeName = new FilteredElementCollector(doc)
+            List<Element> families = new FilteredElementCollector(doc)
                 .OfClass(typeof(Family))
                 .ToElements()
                 .ToList();
 
 
-            List<string> mountTypeNameFilter = mountTypeName
-                .Select(typeName => typeName.Name)
+            List<string> mountFamilyNames = families
+                .Select(family => family.Name)
                 .Where(x => x.Contains("SYNONIX_Потолок_"))
                 .ToList();
-            _vm = new MountCreateVM(levelsName, mountTypeNameFilter);
+            _vm = new MountCreateVM(levelsName, mountFamilyNames);
 
             CreateMountC window = new CreateMountC { DataContext = _vm };
             window.ShowDialog();
@@ -73,9 +73,9 @@ namespace DorvaLia.NewCableTray.Commands.Mount
             try
             {
                 System.Diagnostics.Debug.Print("*** Создаем крепления... ***");
-                CreateCMountWorker inners = new CreateCMountWorker(commandData, _symbol, _vm);
-                bool isTrue = inners.CreateMount();
-                if (!isTrue)
+                CreateCMountWorker createMountWorker = new CreateCMountWorker(commandData, _symbol, _vm);
+                bool created = createMountWorker.CreateMount();
+                if (!created)
                 {
                     return Result.Cancelled;
                 }

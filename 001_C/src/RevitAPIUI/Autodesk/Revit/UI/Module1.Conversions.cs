@@ -42,8 +42,7 @@ else {
 pProxyObj=(Autodesk.Revit.Proxy.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataProxy)pPublicObj.getProxy();
 }}
 internal static void mqp(System.Guid pPublicObj,ref System.Guid pProxyObj){
-System.Guid tempVar_key=pPublicObj;
-pProxyObj=tempVar_key;
+pProxyObj=pPublicObj;
 }
 internal static void mqq(Autodesk.Revit.Proxy.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataProxy pProxyObj,ref Autodesk.Revit.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIData pPublicObj){
 mvb(pProxyObj,ref pPublicObj);
@@ -157,8 +156,7 @@ else {
 pProxyObj=(pPublicObj.getProxy()as Autodesk.Revit.Proxy.DB.PointCloudTypeProxy);
 }}
 internal static void mrt(System.IntPtr pProxyObj,ref System.IntPtr pPublicObj){
-System.IntPtr tempVar_Handle=pProxyObj;
-pPublicObj=tempVar_Handle;
+pPublicObj=pProxyObj;
 }
 internal static void mru(double pProxyObj,ref double pPublicObj){
 pPublicObj=pProxyObj;

@@ -568,7 +568,7 @@ namespace Autodesk.Revit.UI
     }
     internal static void mpf(UITheme pPublicObj, ref Proxy.UI.UIThemeProxy pProxyObj)
     {
-        pProxyObj = (Autodesk.Revit.Proxy.UI.UIThemeProxy) (int)pPublicObj;
+        pProxyObj = (Autodesk.Revit.Proxy.UI.UIThemeProxy)pPublicObj;
     }
     internal static void mpg(string pProxyObj, ref string pPublicObj)
     {
@@ -576,7 +576,7 @@ namespace Autodesk.Revit.UI
     }
     internal static void mph(Proxy.UI.UIThemeProxy pProxyObj, ref UITheme pPublicObj)
     {
-        pPublicObj = (UITheme) (int)pProxyObj;
+        pPublicObj = (UITheme)pProxyObj;
     }
     internal static void mpi(Proxy.DB.ColorProxy pProxyObj, ref Autodesk.Revit.DB.Color pPublicObj)
     {
@@ -595,7 +595,7 @@ namespace Autodesk.Revit.UI
     }
     internal static void mpk(Autodesk.Revit.Proxy.UI.ItemSelectionDialogResultProxy pProxyObj, ref ItemSelectionDialogResult pPublicObj)
     {
-        pPublicObj = (ItemSelectionDialogResult) (int)pProxyObj;
+        pPublicObj = (ItemSelectionDialogResult)pProxyObj;
     }
     internal static void mpl(int pProxyObj, ref int pPublicObj)
     {
@@ -622,11 +622,11 @@ namespace Autodesk.Revit.UI
     }
     internal static void mpp(Autodesk.Revit.Proxy.UI.DockPositionProxy pProxyObj, ref Autodesk.Revit.UI.DockPosition pPublicObj)
     {
-        pPublicObj = (DockPosition) (int)pProxyObj;
+        pPublicObj = (DockPosition)pProxyObj;
     }
     internal static void mpq(Autodesk.Revit.UI.DockPosition pPublicObj, ref Autodesk.Revit.Proxy.UI.DockPositionProxy pProxyObj)
     {
-        pProxyObj = (Proxy.UI.DockPositionProxy) (int)pPublicObj;
+        pProxyObj = (Proxy.UI.DockPositionProxy)pPublicObj;
     }
     internal static void mpr(Autodesk.Revit.Proxy.DB.RectangleProxy pProxyObj, ref Autodesk.Revit.DB.Rectangle pPublicObj)
     {
@@ -660,15 +660,15 @@ namespace Autodesk.Revit.UI
     }
     internal static void mpv(Autodesk.Revit.UI.DoubleClickTarget pPublicObj, ref Proxy.UI.DoubleClickTargetProxy pProxyObj)
     {
-        pProxyObj = (Autodesk.Revit.Proxy.UI.DoubleClickTargetProxy) (int)pPublicObj;
+        pProxyObj = (Autodesk.Revit.Proxy.UI.DoubleClickTargetProxy)pPublicObj;
     }
     internal static void mpw(Proxy.UI.DoubleClickActionProxy pProxyObj, ref DoubleClickAction pPublicObj)
     {
-        pPublicObj = (DoubleClickAction) (int)pProxyObj;
+        pPublicObj = (DoubleClickAction)pProxyObj;
     }
     internal static void mpx(DoubleClickAction pPublicObj, ref Proxy.UI.DoubleClickActionProxy pProxyObj)
     {
-        pProxyObj = (Autodesk.Revit.Proxy.UI.DoubleClickActionProxy) (int)pPublicObj;
+        pProxyObj = (Autodesk.Revit.Proxy.UI.DoubleClickActionProxy)pPublicObj;
     }
     internal static void mpy(Autodesk.Revit.Proxy.DB.ExtensibleStorage.EntityProxy pProxyObj, ref Autodesk.Revit.DB.ExtensibleStorage.Entity pPublicObj)
     {
@@ -695,17 +695,15 @@ namespace Autodesk.Revit.UI
     }
     internal static void mqc(IList<Proxy.UI.Mechanical.DuctFittingAndAccessoryPressureDropUIDataItemProxy>  pProxyObj, ref IList<DuctFittingAndAccessoryPressureDropUIDataItem> pPublicObj)
     {
-        _api_publictype_tag_ilist api_publictype_tag_ilist_val = default(_api_publictype_tag_ilist);
-        mtr(pProxyObj, ref pPublicObj, api_publictype_tag_ilist_val);
+        mtr(pProxyObj, ref pPublicObj, default(_api_publictype_tag_ilist));
     }
     internal static void mqd(Proxy.UI.Events.FabricationPartBrowserOperationProxy pProxyObj, ref Autodesk.Revit.UI.Events.FabricationPartBrowserOperation pPublicObj)
     {
-        pPublicObj = (Autodesk.Revit.UI.Events.FabricationPartBrowserOperation) (int)pProxyObj;
+        pPublicObj = (Autodesk.Revit.UI.Events.FabricationPartBrowserOperation)pProxyObj;
     }
     internal static void mqe(ISet<Proxy.DB.ElementIdProxy>  pProxyObj, ref ISet<ElementId> pPublicObj)
     {
-        _api_publictype_tag_iset api_publictype_tag_iset_val = default(_api_publictype_tag_iset);
-        jcr(pProxyObj, ref pPublicObj, api_publictype_tag_iset_val);
+        jcr(pProxyObj, ref pPublicObj, default(_api_publictype_tag_iset));
     }
 
 

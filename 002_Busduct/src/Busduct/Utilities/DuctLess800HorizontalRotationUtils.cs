@@ -50,9 +50,9 @@ namespace DorvaLia.Busduct.Utilities
         /// <returns>Номер грани для закрашивания</returns>
         private static int GetPaintingBorderNumber(Duct duct, bool isLeft)
         {
-            var isHorizontal = duct.Height > duct.Width;
+            var isVertical = duct.Height > duct.Width;
 
-            if (isHorizontal)
+            if (isVertical)
                 return isLeft ? 2 : 4;
             return isLeft ? 5 : 3;
         }
